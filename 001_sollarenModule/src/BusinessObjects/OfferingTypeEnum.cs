@@ -1,0 +1,10 @@
+namespace sollaren.Module.BusinessObjects;
+
+/// <summary>
+/// Whether an offering is a product or a service.
+/// </summary>
+public enum OfferingTypeEnum {
+    Product,
+
+    Service
+}

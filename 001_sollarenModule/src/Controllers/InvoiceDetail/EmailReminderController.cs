@@ -1,0 +1,165 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
+using DevExpress.Persistent.Base;
+using DevExpress.Persistent.Validation;
+using sollaren.Module.BusinessObjects;
+using sollaren.Module.services;
+
+namespace sollaren.Module.Controllers.InvoiceDetail;
+
+// For more typical usage scenarios, be sure to check out https://docs.devexpress.com/eXpressAppFramework/clsDevExpressExpressAppViewControllertopic.
+public class EmailReminderController : ViewController
+{
+    /// <summary>
+    /// Set when the popup opens and read again later by the background send, so one invoice stays
+    /// bound across both steps.
+    /// </summary>
+    private Invoice _invoice;
+    private IContainer components;
+
+    public EmailReminderController()
+    {
+        InitializeComponent();
+        TargetViewType = ViewType.DetailView;
+        TargetObjectType = typeof(Invoice);
+        // The action must exist when the controller is built, so the framework can register it
+        // before activation.
+        CreateSendMailAction();
+    }
+
+    protected override void OnActivated()
+    {
+        base.OnActivated();
+    }
+
+    protected override void OnViewControlsCreated()
+    {
+        base.OnViewControlsCreated();
+    }
+
+    protected override void OnDeactivated()
+    {
+        base.OnDeactivated();
+    }
+
+    private void CreateSendMailAction()
+    {
+        var sendMailAction = new PopupWindowShowAction(this, "zzpfact_EmailReminderAction",
+            PredefinedCategory.Edit);
+        sendMailAction.Caption = "Send Reminder";
+        sendMailAction.ImageName = "Glyph_Mail";
+        sendMailAction.AcceptButtonCaption = "Verzenden";
+
+        // Exactly one invoice must be current, because the reminder is built for a single invoice.
+        sendMailAction.SelectionDependencyType =
+            SelectionDependencyType.RequireSingleObject;
+        sendMailAction.CustomizePopupWindowParams += PopupAction_CustomizePopupWindowParams;
+        sendMailAction.ExecuteCompleted += PopupAction_ExecuteCompleted;
+    }
+
+    private void PopupAction_CustomizePopupWindowParams(object sender,
+        CustomizePopupWindowParamsEventArgs e)
+    {
+        // The invoice is committed as final before the reminder is built, so the reminder refers
+        // to a final invoice.
+        LoadInvoice(sender);
+        SaveInvoiceAsFinal();
+
+        var os = ObjectSpaceHelper.CreateObjectSpace<DocumentMailData>();
+        // Only settings files marked for reminders are attached, which can differ from those
+        // attached to the invoice mail.
+        var overrideAttachedFiles =
+            _invoice
+                .Settings
+                .Files
+                .Where(x => x.IncludeAtInvoiceReminder)
+                .Cast<ISendableFile>()
+                .ToList();
+        // Uses the reminder subject, body and template, not the invoice ones.
+        var mailData = EmailDocumentsControllerHelper
+            .CreateDocumentMailData<Invoice>(
+                _invoice,
+                _invoice.FinalReminderMailSubject,
+                _invoice.FinalReminderMailBody,
+                _invoice.ReminderTemplate.Report,
+                overrideAttachedFiles);
+
+        // The popup edits the mail data in its own object space, so changes to it are kept apart
+        // from the invoice view.
+        var dv = e.Application.CreateDetailView(os, mailData);
+        dv.ViewEditMode = ViewEditMode.Edit;
+        e.View = dv;
+    }
+
+    private void PopupAction_ExecuteCompleted(object sender, ActionBaseEventArgs e)
+    {
+        // The DialogController.Accepting event doesn't validate the detailView, however it is still possible to cancel the event using e.Cancel = true.
+        // Tabbing through the properties, doesn't fire a refresh of the detailview (validation).
+        // So we have to handle the validation ourselves.
+        // If ExecuteCompleted gets called, the DialogController event didn't cancel the event.
+        var uploadModel =
+            ((PopupWindowShowActionExecuteEventArgs)e).PopupWindowViewCurrentObject as
+            DocumentMailData;
+
+        // Validation and sending run off the UI thread; a failure there does not undo the invoice
+        // being marked final.
+        Dependencies
+            .Get<services.taskToThread.TaskToThreadService>()
+            .RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, uploadModel);
+
+        // Logged as soon as sending is started, before the send has finished or succeeded.
+        Dependencies
+            .Get<IAnalyticsService>()
+            .LogCustom("EmailReminder", null, null);
+    }
+
+    /// <summary>
+    /// Uses the invoice loaded when the popup opened, not the current view object at send time.
+    /// </summary>
+    private async Task ValidateAndSendMailAsync(DocumentMailData documentMailData)
+    {
+        await EmailDocumentsControllerHelper
+            .ValidateAndSendMailAsync(Application, _invoice.Settings, documentMailData);
+    }
+
+    private void SaveChanges()
+    {
+        View.ObjectSpace.CommitChanges();
+    }
+
+    private void LoadInvoice(object sender)
+    {
+        _invoice = EmailDocumentsControllerHelper.GetCurrentObject<Invoice>(sender);
+    }
+
+    private void SaveInvoiceAsFinal()
+    {
+        // Once committed, the invoice is no longer a draft even if the reminder is never sent.
+        _invoice.IsDraft = false;
+        SaveChanges();
+    }
+
+    private EmailDocumentsControllerHelper EmailDocumentsControllerHelper => Dependencies
+        .Get<EmailDocumentsControllerHelper>();
+
+    private ObjectSpaceHelper ObjectSpaceHelper =>
+        Dependencies.Get<ObjectSpaceHelper>();
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        components = new Container();
+    }
+}

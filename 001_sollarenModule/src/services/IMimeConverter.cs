@@ -1,0 +1,5 @@
+namespace sollaren.Module.services;
+
+public interface IMimeConverter {
+    string ConvertToMime(string fileExtension);
+}

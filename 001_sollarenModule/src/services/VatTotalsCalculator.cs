@@ -1,0 +1,40 @@
+using System.Collections.ObjectModel;
+using sollaren.Module.BusinessObjects;
+
+namespace sollaren.Module.services;
+
+/// <summary>
+/// A class capable of calculating the total Vat
+/// </summary>
+public class VatTotalsCalculator
+{
+    /// <summary>
+    /// Gets the given VAT rows
+    /// </summary>
+    /// <typeparam name="T">Type of row list, for example Quotation for QuotationVatRows</typeparam>
+    /// <param name="rows">The rows of the quotation or invoice</param>
+    /// <returns>A list of vat totals per vat rate</returns>
+    public IList<T> Calculate<T>(List<InvoiceQuotationRowBase> rows) where T : VatTotalRow
+    {
+        // An empty list gives an empty collection; only a null list throws.
+        if (rows == null) throw new ArgumentNullException(nameof(rows));
+
+        // Rows are grouped by the VatRate reference, so one total row comes out per distinct rate
+        // object, including one for rows with no rate.
+        return new ObservableCollection<T>(rows.GroupBy(row => row.VatRate)
+            .Select(group =>
+            {
+                // T needs a public parameterless constructor, otherwise CreateInstance throws at
+                // run time.
+                T temp = (T) Activator.CreateInstance(typeof(T));
+                temp.VatRate = group.Key;
+                // Name and percentage come from the first row of the group and assume every row of
+                // that rate carries the same values.
+                temp.VatName = group.FirstOrDefault().VatRateName;
+                temp.Percentage = group.FirstOrDefault().VatRateValue;
+                temp.VatTotal = group.Sum(row => row.VatTotal);
+                temp.AmountExVat = group.Sum(row => row.PriceTotalExcludingVat);
+                return temp;
+            }).ToList());
+    }
+}

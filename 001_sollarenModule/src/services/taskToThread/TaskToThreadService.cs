@@ -1,0 +1,31 @@
+namespace sollaren.Module.services.taskToThread;
+
+public class TaskToThreadService
+{
+    /// <summary>
+    /// Blocks the calling thread until the async function finishes, polling every 250 ms.
+    /// Exceptions from the function are not passed back to the caller.
+    /// </summary>
+    public void RunTaskInThread<TP1>(Func<TP1,Task> asyncFuncton, TP1 parameter1)
+    {
+        bool isDone = false;
+        Task.Run(async () =>
+        {
+            try
+            {
+                await asyncFuncton(parameter1);
+            }
+            finally
+            {
+                isDone = true;
+            }
+        });
+ 
+        // Wait for the background task to complete
+        while (!isDone)
+        {
+            Thread.Sleep(250); // Check every 250ms
+        }
+    }
+
+}

@@ -1,0 +1,25 @@
+using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.SystemModule;
+
+namespace sollaren.Blazor.Server;
+
+/// <summary>
+/// Toggles every navigation entry that opens the debug detail view.
+/// </summary>
+public class DebugNavigationItemService
+{
+    private readonly string DebugNavigationItem = "DebugDetail_DetailView";
+
+    /// <summary>
+    /// Applies to every matching entry, not only the first one.
+    /// </summary>
+    public void ShowDebugNavigationItem(XafApplication application, bool visible)
+    {
+        var m1 = (IModelApplicationNavigationItems)application.Model;
+        foreach (IModelNavigationItem i in m1.NavigationItems.AllItems)
+            if (i.View?.Id == DebugNavigationItem)
+            {
+                i.Visible = visible;
+            }
+    }
+}
