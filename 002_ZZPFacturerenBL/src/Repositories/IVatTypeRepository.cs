@@ -1,0 +1,8 @@
+using ZZPFacturerenBL.Models;
+
+namespace ZZPFacturerenBL.Repositories
+{
+    public interface IVatTypeRepository : IRepository<VatType>
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using ZZPFacturerenBL.Models;
+using ZZPFacturerenBL.Services;
+
+namespace ZZPFacturerenBL.Repositories
+{
+    /// <summary>
+    /// Reads the records of one type from the collection named after that type.
+    /// </summary>
+    public abstract class LiteDatabaseRepository<T> where T : RepositoryEntity
+    {
+        private readonly ILiteDatabaseService _liteDatabaseService;
+
+        protected LiteDatabaseRepository(ILiteDatabaseService liteDatabaseService)
+        {
+            _liteDatabaseService = liteDatabaseService;
+        }
+
+        public IEnumerable<T> GetAll()
+        {
+            return _liteDatabaseService.Database.GetCollection<T>().FindAll();
+        }
+    }
+
+    public class InvoiceRepository : LiteDatabaseRepository<Invoice>
+    {
+        public InvoiceRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
+    }
+
+    public class ProductServiceRepository : LiteDatabaseRepository<ProductService>
+    {
+        public ProductServiceRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
+    }
+
+    public class BankAccountRepository : LiteDatabaseRepository<BankAccount>
+    {
+        public BankAccountRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
+    }
+
+    public class CustomerRepository : LiteDatabaseRepository<Customer>
+    {
+        public CustomerRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
+    }
+}
