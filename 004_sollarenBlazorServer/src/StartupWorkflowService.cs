@@ -124,17 +124,17 @@ public class StartupWorkflowService
 
                 await RerunAuthenticationFinishedFlowAsync(application, new List<LicenseStatus>() { LicenseStatus.Unregistered });
                 break;
-            case LicenseStatus.RegisteredUnconfirmed:
+            case LicenseStatus.Registered_UnConfirmed:
                 await RunRegisteredUnconfirmed(application);
                 break;
             // Ignoring Unregistered and RegisteredUnconfirmed as well keeps a rerun from going
             // back to earlier prompts.
-            case LicenseStatus.Freemium:
+            case LicenseStatus.Registered_Freemium:
                 await RunFreemium(application, licenseInfo);
 
-                await RerunAuthenticationFinishedFlowAsync(application, new List<LicenseStatus>() { LicenseStatus.Freemium, LicenseStatus.RegisteredUnconfirmed, LicenseStatus.Unregistered });
+                await RerunAuthenticationFinishedFlowAsync(application, new List<LicenseStatus>() { LicenseStatus.Registered_Freemium, LicenseStatus.Registered_UnConfirmed, LicenseStatus.Unregistered });
                 break;
-            case LicenseStatus.Subscribed:
+            case LicenseStatus.Registered_CreditSubscription:
                 await RunSubscribed(application);
                 break;
         }
@@ -152,7 +152,7 @@ public class StartupWorkflowService
     {
         // No newsletter prompt until the account exists and is confirmed.
         if (licenseInfo.LicenseStatus == LicenseStatus.Unregistered ||
-            licenseInfo.LicenseStatus == LicenseStatus.RegisteredUnconfirmed)
+            licenseInfo.LicenseStatus == LicenseStatus.Registered_UnConfirmed)
         {
             return;
         }
@@ -163,7 +163,7 @@ public class StartupWorkflowService
         }
 
         // When the key is missing, MinValue makes the gap large enough that the prompt is shown.
-        var dateTimeOffsetAskNewsletter = _userConfigService.LoadDateTimeOffset(UserConfigKey.LAST_TIME_ASKED_NEWSLETTER, DateTimeOffset.MinValue);
+        var dateTimeOffsetAskNewsletter = _userConfigService.LoadDateTimeOffset(UserConfigKey.LastAskNewsLetterDate, DateTimeOffset.MinValue);
         var days = DateTimeService.Now() - dateTimeOffsetAskNewsletter;
         var askNewsletterAgain = days >= AppStaticConfiguration.AskNewsletterAgainInDays;
         if (!askNewsletterAgain)
@@ -226,7 +226,7 @@ public class StartupWorkflowService
     /// </summary>
     private void ShowStartupAssistantWhenNecessary(XafApplication application)
     {
-        var done = Dependencies.Get<IStartupAssistantService>().GetCurrentStep() == StartupAssistantStep.DONE;
+        var done = Dependencies.Get<IStartupAssistantService>().GetCurrentStep() == StartupAssistantStep.Finished;
         if (done)
         {
             Dependencies.Get<HideNavigationItemService>().HideNavigationItem(application, "StartupAssistant_DetailView");
@@ -241,7 +241,7 @@ public class StartupWorkflowService
     {
         // Stored as text; MinValue as the default makes the first check always due. Parsing uses
         // the current culture.
-        return DateTimeOffset.Parse(_userConfigService.Load(UserConfigKey.LAST_TIME_ASKED_TO_BUY_CREDITS, DateTimeOffset.MinValue.ToString()));
+        return DateTimeOffset.Parse(_userConfigService.Load(UserConfigKey.LastAskBuyCreditsDate, DateTimeOffset.MinValue.ToString()));
     }
 
     private async Task ShowBuyCreditsDialog(XafApplication application)

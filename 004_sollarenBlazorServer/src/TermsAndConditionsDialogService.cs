@@ -40,7 +40,7 @@ public class TermsAndConditionsDialogService
         config.OkAction = () =>
                           {
                               // Stored as "1"; any other stored value counts as not accepted.
-                              _userConfigService.Save(UserConfigKey.IAGREED_TO_TERMS_AND_CONDITIONS, "1");
+                              _userConfigService.Save(UserConfigKey.TermsAndConditionsAccepted, "1");
                           };
         config.CancelAction = () =>
                               {
@@ -63,7 +63,7 @@ public class TermsAndConditionsDialogService
     {
         // When the key is missing the default "0" applies, so a fresh install always shows the
         // dialog.
-        var termsAndConditionsAccepted = _userConfigService.Load(UserConfigKey.IAGREED_TO_TERMS_AND_CONDITIONS, "0") == "1";
+        var termsAndConditionsAccepted = _userConfigService.Load(UserConfigKey.TermsAndConditionsAccepted, "0") == "1";
         return termsAndConditionsAccepted;
     }
 

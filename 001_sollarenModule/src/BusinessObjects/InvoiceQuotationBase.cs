@@ -210,7 +210,7 @@ namespace sollaren.Module.BusinessObjects
 
             if (ObjectSpace.GetObjectsQuery<Account>().Count() == 1) { return ObjectSpace.GetObjectsQuery<Account>().FirstOrDefault(); }
 
-            var defaultAccountId = Dependencies.Get<IUserConfigService>().LoadGuid(UserConfigKey.FloatingDefaultAccount);
+            var defaultAccountId = Dependencies.Get<IUserConfigService>().LoadGuid(UserConfigKey.FloatingDefaultAccount, null);
             if (defaultAccountId != null)
             {
                 return ObjectSpace.GetObjectByKey<Account>(defaultAccountId.Value);

@@ -4,7 +4,6 @@ using DevExpress.ExpressApp.Validation;
 using DevExpress.Persistent.Base;
 using DevExpress.Persistent.BaseImpl.EF;
 using Microsoft.EntityFrameworkCore;
-using sollaren_old_bl.BaseObjects;
 using sollaren.Module.services;
 using System.ComponentModel.DataAnnotations;
 using DevExpress.ExpressApp.ConditionalAppearance;

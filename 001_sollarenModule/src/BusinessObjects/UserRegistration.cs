@@ -36,7 +36,7 @@ namespace sollaren.Module.BusinessObjects {
             get {
                 // Reads the licensing service directly instead of the cached field, and blocks on
                 // the task until it completes.
-                var licenseInfo = Dependencies.Get<ILicensingService>().GetLicenseInfoAsync().Result;
+                var licenseInfo = Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(false, false).Result;
                 var allow = licenseInfo.UserInfo?.AllowNewsletter ?? false;
                 return allow;
             }
@@ -48,10 +48,10 @@ namespace sollaren.Module.BusinessObjects {
         }
 
         private async Task StoreAllowNewsletterAsync(bool allow) {
-            await Dependencies.Get<IUserClient>().AllowNewsLetter(allow);
+            await Dependencies.Get<IUserClient>().AllowNewsLetter(allow, false);
             // Refreshes the license info after the change; the cached field in this object is not
             // updated by it.
-            await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(refresh: true);
+            await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true, false);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace sollaren.Module.BusinessObjects {
         /// </summary>
         private LicenseInfo GetLicenseInfo() {
             if (_licenseInfo == null) {
-                _licenseInfo = Dependencies.Get<ILicensingService>().GetLicenseInfoAsync().Result;
+                _licenseInfo = Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(false, false).Result;
             }
             return _licenseInfo;
         }

@@ -92,7 +92,7 @@ public class Updater : ModuleUpdater
         {
             // The failure is logged and not rethrown, so the version is still stored afterwards.
             // Combined with IsDataInitialized, a failed seed is not retried.
-            Dependencies.Get<Logger<Updater>>().LogError(ex, "StoreInitialData failed");
+            Dependencies.Get<ILogger<Updater>>().LogError(ex, "StoreInitialData failed");
         }
     }
 
@@ -347,7 +347,7 @@ public class Updater : ModuleUpdater
         }
         catch(Exception ex)
         {
-            Dependencies.Get<Logger<Updater>>().LogError(ex, "AddInvoiceTemplates failed");
+            Dependencies.Get<ILogger<Updater>>().LogError(ex, "AddInvoiceTemplates failed");
         }
     }
 

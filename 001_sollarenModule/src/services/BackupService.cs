@@ -39,12 +39,12 @@ public class BackupService : IBackupService
     {
         if (Path.GetExtension(filename) == ".db")
         {
-            return BackupType.DorvoVik2;
+            return BackupType.ZzpFact2;
         }
 
         if (Path.GetExtension(filename) == ".sfb")
         {
-            return BackupType.DorvoVik1;
+            return BackupType.ZzpFact1;
         }
 
         return BackupType.Unknown;
@@ -54,11 +54,11 @@ public class BackupService : IBackupService
     {
         var backupType = GetType(fromFilename);
 
-        if (backupType == BackupType.DorvoVik2)
+        if (backupType == BackupType.ZzpFact2)
         {
             RestoreCurrent(fromFilename);
         }
-        else if (backupType == BackupType.DorvoVik1)
+        else if (backupType == BackupType.ZzpFact1)
         {
             RestoreDorvoVik1(fromFilename);
         }

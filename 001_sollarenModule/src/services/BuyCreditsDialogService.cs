@@ -30,13 +30,13 @@ public class BuyCreditsDialogService
     public async Task<bool> ShowDialogBuyCredits(DevExpress.ExpressApp.XafApplication application, bool appStart)
     {
         // Uses cached license information, not a fresh lookup.
-        var licenseInfo = await _licensingService.GetLicenseInfoAsync(fresh: false, saveTokens: true);
+        var licenseInfo = await _licensingService.GetLicenseInfoAsync(false, true);
 
         if (appStart)
         {
             if (licenseInfo.LicenseStatus == LicenseStatus.Registered_CreditSubscription ||
                 licenseInfo.LicenseStatus == LicenseStatus.Registered_UnConfirmed ||
-                licenseInfo.LicenseStatus == LicenseStatus.NotRegistered)
+                licenseInfo.LicenseStatus == LicenseStatus.Unregistered)
             {
                 return false;
             }
@@ -50,9 +50,9 @@ public class BuyCreditsDialogService
                 return false;
             }
 
-            if (licenseInfo.LicenseStatus == LicenseStatus.NotRegistered)
+            if (licenseInfo.LicenseStatus == LicenseStatus.Unregistered)
             {
-                Dependencies.Get<ILicensingService>().ShowAskRegisterNotification(application, fromIntegration: null);
+                Dependencies.Get<ILicensingService>().ShowAskRegisterNotification(application, text: null);
                 return false;
             }
         }

@@ -306,7 +306,7 @@ public class FusionOAuthHandler : IOAuthHandler
     /// </summary>
     private string GetCredentialsKey()
     {
-        var appInstanceId = _userConfigService.Load(UserConfigKey.AppDistinctId);
+        var appInstanceId = _userConfigService.Load(UserConfigKey.AppDistinctId, "");
         return $"oa_{appInstanceId}";
     }
 }

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using sollaren.Blazor.Server.services.authentication.oauth;
 
 namespace sollaren.Module.services;
 

@@ -1,3 +1,5 @@
+using sollaren.Blazor.Server.services.authentication.oauth;
+
 namespace sollaren.Module.services;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using DevExpress.ExpressApp;
 
-using Microsoft.Extensions.DependencyInjection.GDM;
-using Microsoft.Extensions.DependencyInjection.GDM.Unofficial;
 using Microsoft.Extensions.Logging;
 
 using ZZPFacturerenBL.Models;

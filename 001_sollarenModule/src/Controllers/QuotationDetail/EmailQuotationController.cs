@@ -1,7 +1,6 @@
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Actions;
 using DevExpress.Persistent.Base;
-using dorvovik_old_bl.Models;
 using sollaren.Module.BusinessObjects;
 using System.Net.Mail;
 using System.Linq;

@@ -9,7 +9,6 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using sollaren.Module.BusinessObjects;
-using sollaren.Module.Controllers.Invoices;
 using sollaren.Module.services;
 using sollaren.Module.services.taskToThread;
 using sollaren.EvvaZo.shared.api;

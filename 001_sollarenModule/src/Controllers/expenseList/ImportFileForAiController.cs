@@ -69,7 +69,7 @@ namespace sollaren.Module.Controllers.expenseList {
         {
             var license = LicensingService.GetLicenseInfoCached();
 
-            if (license.LicenseStatus == LicenseStatus.Unknown ||
+            if (license.LicenseStatus == LicenseStatus.Unregistered ||
                 license.LicenseStatus == LicenseStatus.Registered_UnConfirmed)
             {
                 // notificatie dat er ge?registreerd moet worden

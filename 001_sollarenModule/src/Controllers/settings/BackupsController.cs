@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Logging;
-using dorvovik_old_bl.Models;
 using sollaren.Module.BusinessObjects;
 using sollaren.Module.services;
 using sollaren.Module.services.taskToThread;
@@ -223,7 +222,7 @@ public class BackupsController : ViewController
             var type = Dependencies.Get<IBackupService>().GetType(filePathWithExtension);
             // Importing an old-version backup needs a registered license; unregistered users get a
             // prompt to register and nothing is restored.
-            if (type == BackupType.Old && LicensingService.GetLicenseInfoCached().LicenseStatus == LicenseStatus.Unregistered)
+            if (type == BackupType.ZzpFact1 && LicensingService.GetLicenseInfoCached().LicenseStatus == LicenseStatus.Unregistered)
             {
                 HandleBackupRestoreNotRegistered();
                 return;

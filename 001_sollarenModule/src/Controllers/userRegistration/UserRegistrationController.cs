@@ -163,7 +163,7 @@ namespace sollaren.Module.Controllers.userRegistration
                 await Dependencies.Get<IOAuthHandler>().RegisterOrLoginAsync(AppStaticConfiguration.LoginTimeout);
                 // The license is fetched again with true after login, so the flags shown below
                 // match the new account.
-                await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true);
+                await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true, false);
                 RefreshUi();
             }
             catch (Exception ex)
@@ -189,7 +189,7 @@ namespace sollaren.Module.Controllers.userRegistration
         private async Task Logout()
         {
             await Dependencies.Get<IOAuthHandler>().LogoutAsync(true);
-            await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true);
+            await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true, false);
             RefreshUi();
         }
 

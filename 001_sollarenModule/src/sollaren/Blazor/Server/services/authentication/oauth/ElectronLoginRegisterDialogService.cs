@@ -1,4 +1,5 @@
-using app.services;
+using sollaren.Module;
+using sollaren.Module.services;
 using ElectronNET.API;
 using ElectronNET.API.Entities;
 

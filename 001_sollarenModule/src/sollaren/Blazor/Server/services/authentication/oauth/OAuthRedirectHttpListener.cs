@@ -1,6 +1,7 @@
 using System.Net;
 using System.Text;
-using app.services;
+using sollaren.Module;
+using sollaren.Module.services;
 
 
 namespace sollaren.Blazor.Server.services.authentication.oauth;

@@ -1,0 +1,7 @@
+using DevExpress.ExpressApp.Blazor;
+
+namespace sollaren.Blazor.Server;
+
+public class sollarenBlazorApplication : BlazorApplication
+{
+}

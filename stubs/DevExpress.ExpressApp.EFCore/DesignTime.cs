@@ -1,0 +1,34 @@
+// Stand-in for DevExpress XAF: the design-time hooks of the EF Core object space (types info initializer, proxy setup).
+using Microsoft.EntityFrameworkCore;
+
+namespace DevExpress.ExpressApp.Design
+{
+    /// <summary>Names the class that builds a context for design-time tools.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TypesInfoInitializerAttribute(Type initializerType) : Attribute
+    {
+        public Type InitializerType { get; } = initializerType;
+    }
+}
+
+namespace DevExpress.ExpressApp.EFCore.DesignTime
+{
+    public abstract class DbContextTypesInfoInitializerBase
+    {
+        protected abstract DbContext CreateDbContext();
+    }
+
+    public static class DbContextOptionsBuilderExtensions
+    {
+        /// <summary>
+        /// Turns on lazy loading proxies, so references and collections load when first read; the
+        /// object space links the loaded objects to itself.
+        /// </summary>
+        public static DbContextOptionsBuilder UseObjectSpaceLinkProxies(this DbContextOptionsBuilder builder) =>
+            builder.UseLazyLoadingProxies();
+
+        public static DbContextOptionsBuilder<TContext> UseObjectSpaceLinkProxies<TContext>(this DbContextOptionsBuilder<TContext> builder)
+            where TContext : DbContext =>
+            (DbContextOptionsBuilder<TContext>)UseObjectSpaceLinkProxies((DbContextOptionsBuilder)builder);
+    }
+}

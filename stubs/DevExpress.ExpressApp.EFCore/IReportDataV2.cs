@@ -1,0 +1,14 @@
+// Stand-in for DevExpress XAF ReportsV2: what a stored report gives the report module.
+namespace DevExpress.ExpressApp.ReportsV2;
+
+public interface IReportDataV2
+{
+    string? DisplayName { get; }
+    /// <summary>Full name of the data type the report shows.</summary>
+    string? DataTypeName { get; }
+    /// <summary>Saved layout; empty or null for a predefined report.</summary>
+    byte[]? Content { get; }
+    bool IsPredefined { get; }
+    /// <summary>Assembly-qualified name of the report class of a predefined report.</summary>
+    string? PredefinedReportTypeName { get; }
+}

@@ -1,0 +1,6 @@
+// Stand-in for DevExpress XAF: the Blazor application class the program subclasses.
+namespace DevExpress.ExpressApp.Blazor;
+
+public class BlazorApplication : XafApplication
+{
+}

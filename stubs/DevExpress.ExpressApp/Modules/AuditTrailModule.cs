@@ -1,0 +1,6 @@
+// Stand-in for DevExpress XAF: the AuditTrailModule marker (a required module of sollarenModule).
+namespace DevExpress.ExpressApp.AuditTrail.EFCore;
+
+public class AuditTrailModule : ModuleBase
+{
+}

@@ -1,0 +1,55 @@
+// Stand-in for DevExpress XAF: base classes of non-persistent business objects.
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.CompilerServices;
+
+namespace DevExpress.ExpressApp;
+
+public abstract class NonPersistentBaseObject : IXafEntityObject, IObjectSpaceLink, INotifyPropertyChanged
+{
+    private IObjectSpace _objectSpace;
+
+    [Key, Browsable(false)]
+    public Guid Oid { get; internal set; } = Guid.NewGuid();
+
+    IObjectSpace IObjectSpaceLink.ObjectSpace { get => _objectSpace; set => _objectSpace = value; }
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    public virtual void OnCreated()
+    {
+    }
+
+    public virtual void OnSaving()
+    {
+    }
+
+    public virtual void OnLoaded()
+    {
+    }
+
+    /// <summary>Stores the value and raises PropertyChanged when it differs; true when it changed.</summary>
+    protected bool SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
+    {
+        if (EqualityComparer<T>.Default.Equals(propertyValueHolder, newValue))
+            return false;
+        propertyValueHolder = newValue;
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        return true;
+    }
+}
+
+public abstract class NonPersistentLiteObject : INotifyPropertyChanged
+{
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    /// <summary>Stores the value and raises PropertyChanged when it differs; true when it changed.</summary>
+    protected bool SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
+    {
+        if (EqualityComparer<T>.Default.Equals(propertyValueHolder, newValue))
+            return false;
+        propertyValueHolder = newValue;
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        return true;
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for DevExpress XAF: DevExpress.Persistent.Base (file data contract, class attributes, categories).
+namespace DevExpress.Persistent.Base;
+
+public interface IFileData
+{
+    string FileName { get; set; }
+    int Size { get; }
+    void LoadFromStream(string fileName, Stream stream);
+    void SaveToStream(Stream stream);
+    void Clear();
+}
+
+/// <summary>Puts the class in the navigation under the given group.</summary>
+[AttributeUsage(AttributeTargets.Class)]
+public class NavigationItemAttribute : Attribute
+{
+    public NavigationItemAttribute(string groupName) => GroupName = groupName;
+
+    public string GroupName { get; }
+}
+
+/// <summary>Limits the objects offered for a reference property, e.g. "DataTypeName = 'Ns.Invoice'".</summary>
+[AttributeUsage(AttributeTargets.Property)]
+public class DataSourceCriteriaAttribute : Attribute
+{
+    public DataSourceCriteriaAttribute(string dataSourceCriteria) => DataSourceCriteria = dataSourceCriteria;
+
+    public string DataSourceCriteria { get; }
+}
+
+/// <summary>Marks the class as a file attachment whose file is in the named property.</summary>
+[AttributeUsage(AttributeTargets.Class)]
+public class FileAttachmentAttribute : Attribute
+{
+    public FileAttachmentAttribute(string fileDataPropertyName) => FileDataPropertyName = fileDataPropertyName;
+
+    public string FileDataPropertyName { get; }
+}
+
+public enum PredefinedCategory
+{
+    Edit,
+    Export,
+    ObjectsCreation,
+    PrintAndExport,
+    RecordEdit,
+    Tools,
+    View,
+}
+
+public enum UsedExportedTypes
+{
+    EF,
+}

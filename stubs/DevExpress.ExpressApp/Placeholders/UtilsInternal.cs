@@ -1,0 +1,6 @@
+// Stand-in for DevExpress: the namespace DevExpress.Utils.Internal, which the project only imports.
+namespace DevExpress.Utils.Internal;
+
+internal static class NamespacePlaceholder
+{
+}
