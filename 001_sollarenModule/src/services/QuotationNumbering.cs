@@ -25,9 +25,9 @@ namespace sollaren.Module.services
 
         private string? GetLastDocumentNumber(Quotation quotation)
         {
-            // Drafts and the quotation being numbered are excluded. The one with the highest ID
-            // counts as the latest.
-            var invoices = ObjectSpace.GetObjects<Quotation>().Where(x => !x.IsDraft && x.ID != quotation.ID).OrderByDescending(x => x.ID);
+            // Drafts and the quotation being numbered are excluded. The last one created counts as
+            // the latest.
+            var invoices = ObjectSpace.GetObjects<Quotation>().Where(x => !x.IsDraft && x.ID != quotation.ID).OrderByDescending(x => x.Created);
             return invoices.FirstOrDefault()?.QuotationNumber;
         }
 
