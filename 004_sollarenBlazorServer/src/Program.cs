@@ -29,7 +29,17 @@ public class Program
         var startupWorkflowService = application.ServiceProvider.GetRequiredService<StartupWorkflowService>();
         startupWorkflowService.HandleException = e => Dependencies.Get<INotificationService>().ShowException(application, e);
         await startupWorkflowService.RunAsync(application);
-        new Shell(application, Console.In, Console.Out).Run();
+        new Shell(application, Console.In, Console.Out) { CloseHostWindow = CloseLastWindow }.Run();
+    }
+
+    /// <summary>
+    /// The shell's `close` closes the newest window beside the main window, as a user would.
+    /// </summary>
+    private static bool CloseLastWindow()
+    {
+        var window = Electron.WindowManager.BrowserWindows.Skip(1).LastOrDefault();
+        window?.Close();
+        return window != null;
     }
 
     /// <summary>

@@ -25,6 +25,9 @@ public class Shell
     private int _printedMessages;
     private bool _waiting;
 
+    /// <summary>Closes a window of the host (e.g. a sign-in window) on `close`; false when none is open.</summary>
+    public Func<bool> CloseHostWindow { get; set; }
+
     public Shell(XafApplication application, TextReader input, TextWriter output)
     {
         _application = application;
@@ -107,6 +110,7 @@ public class Shell
             case "do": Do(arg); break;
             case "ok": Ok(); break;
             case "cancel": (Strategy.CurrentPopup ?? throw new InvalidOperationException("No popup is open.")).Cancel(); break;
+            case "close" when CloseHostWindow?.Invoke() == true: break;
             case "back" or "close": (CurrentView ?? throw new InvalidOperationException("No view is open.")).Close(); break;
             case "wait": Wait(arg == "" ? 10 : double.Parse(arg, Invariant)); break;
             default: throw new InvalidOperationException($"Unknown command '{parts[0]}'.");
