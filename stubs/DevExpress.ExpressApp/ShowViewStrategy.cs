@@ -11,7 +11,6 @@ public class ShowViewStrategy
 
     /// <summary>Raised (on the caller's thread, which may be a pool thread) for each message shown.</summary>
     public event EventHandler<MessageOptions> MessageShown;
-    public event EventHandler<PopupWindow> PopupShown;
 
     /// <summary>Every message shown so far, oldest first.</summary>
     public MessageOptions[] Messages
@@ -40,7 +39,6 @@ public class ShowViewStrategy
         var popup = new PopupWindow(_application, accept, accepted, cancel, okCaption, cancelCaption);
         _popups.Add(popup);
         popup.SetView(view);
-        PopupShown?.Invoke(this, popup);
         return popup;
     }
 

@@ -47,7 +47,6 @@ public abstract class ActionBase
 
     /// <summary>Setting e.Cancel stops the action.</summary>
     public event CancelEventHandler Executing;
-    public event EventHandler<ActionBaseEventArgs> Executed;
     public event EventHandler<ActionBaseEventArgs> ExecuteCompleted;
 
     /// <summary>False when the action is unavailable or an Executing handler cancels it.</summary>
@@ -60,10 +59,9 @@ public abstract class ActionBase
         return !e.Cancel;
     }
 
-    /// <summary>Raises Executed and ExecuteCompleted, then shows the view a handler put in ShowViewParameters.</summary>
+    /// <summary>Raises ExecuteCompleted, then shows the view a handler put in ShowViewParameters.</summary>
     protected void EndExecute(ActionBaseEventArgs e, Frame frame)
     {
-        Executed?.Invoke(this, e);
         ExecuteCompleted?.Invoke(this, e);
         if (e.ShowViewParameters.CreatedView != null)
             frame?.SetView(e.ShowViewParameters.CreatedView);
