@@ -15,6 +15,19 @@ public class AppFixture
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateTempSubdirectory("sollaren-tests").FullName);
         Application = Program.CreateApplication();
     }
+
+    /// <summary>
+    /// Runs shell commands on the given view (or the main window's current one) and returns what
+    /// the shell printed.
+    /// </summary>
+    public string RunShell(string commands, View view = null)
+    {
+        if (view != null)
+            Application.MainWindow.SetView(view, keepPrevious: false);
+        var output = new StringWriter();
+        new Shell(Application, new StringReader(commands), output).Run();
+        return output.ToString();
+    }
 }
 
 [CollectionDefinition("app")]

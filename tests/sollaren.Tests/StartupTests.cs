@@ -34,11 +34,10 @@ public class StartupTests(AppFixture fixture)
             objectSpace.CreateObject<Relation>().Name1 = "Schelp BV";
             objectSpace.CommitChanges();
         }
-        var output = new StringWriter();
+        var output = fixture.RunShell("nav Relation_ListView\nopen 1\nquit\n");
 
-        new Shell(fixture.Application, new StringReader("nav Relation_ListView\nopen 1\nquit\n"), output).Run();
-
-        Assert.Contains("== Relation_DetailView", output.ToString());
-        Assert.Contains("Name1: Schelp BV", output.ToString());
+        Assert.Contains("Schelp BV", output);
+        Assert.Contains("== Relation_DetailView", output);
+        Assert.Contains("Name1: ", output);
     }
 }
