@@ -1,4 +1,6 @@
 using DevExpress.ExpressApp;
+using ElectronNET.API;
+using ElectronNET.API.Entities;
 using sollaren.Blazor.Server;
 
 namespace sollaren.Tests;
@@ -14,6 +16,7 @@ public class AppFixture
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateTempSubdirectory("sollaren-tests").FullName);
         Application = Program.CreateApplication();
+        Electron.WindowManager.CreateWindowAsync(new BrowserWindowOptions { Show = false }, "http://localhost").Wait();
     }
 }
 

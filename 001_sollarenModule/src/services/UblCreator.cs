@@ -33,11 +33,11 @@ namespace sollaren.Module.services
             var invoiceType = new InvoiceType
             {
                 UBLVersionID = "2.1",
-                ID = invoice.InvoiceNumber ?? "CONCEPT",
+                ID = string.IsNullOrEmpty(invoice.InvoiceNumber) ? "CONCEPT" : invoice.InvoiceNumber,
                 IssueDate = invoice.InvoiceDate,
                 InvoiceTypeCode = new CodeType { Value = "380" },
                 DocumentCurrencyCode = new CodeType { Value = "EUR" },
-                PaymentTerms = { new() { PaymentDueDate = (invoice.PaymentDate ?? DateTime.Now).ToString("yyyy-MM-dd") } },
+                PaymentTerms = { new() { PaymentDueDate = invoice.InvoiceDate.AddDays(invoice.PaymentInDays).ToString("yyyy-MM-dd") } },
                 AccountingSupplierParty = new SupplierPartyType { Party = CreateSupplierParty(invoice, settings) },
                 AccountingCustomerParty = new CustomerPartyType { Party = CreateAccountingCustomerParty(invoice) },
                 PaymentMeans = { new()
