@@ -155,12 +155,12 @@ public class SpreadsheetFont
         set => _font.FontSize = value;
     }
 
-    /// <summary>Sets bold and italic together: Regular clears both, Italic sets italic only.</summary>
+    /// <summary>Sets bold and italic together: Regular clears both, Bold and Italic set only their own.</summary>
     public SpreadsheetFontStyle FontStyle
     {
         set
         {
-            _font.Bold = false;
+            _font.Bold = value == SpreadsheetFontStyle.Bold;
             _font.Italic = value == SpreadsheetFontStyle.Italic;
         }
     }
@@ -169,6 +169,7 @@ public class SpreadsheetFont
 public enum SpreadsheetFontStyle
 {
     Regular,
+    Bold,
     Italic,
 }
 

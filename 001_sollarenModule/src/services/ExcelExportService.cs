@@ -20,8 +20,7 @@ public class ExcelExportService : IExcelExportService
     {
         // The end date is moved to midnight of the following day and compared with <=, so any time
         // on the chosen last day counts, and so does a record dated exactly at midnight of the day
-        // after. The sheet builders compare against the unadjusted to, so they can exclude records
-        // this check includes.
+        // after.
         to = to.AddDays(1).Date;
         using var os = _objectSpaceFactory.CreateNonSecuredObjectSpace<Invoice>();
 
@@ -59,6 +58,8 @@ public class ExcelExportService : IExcelExportService
         // The file is deleted up front so a failed export leaves no older workbook under the same
         // name.
         DeleteFileIfExists(filename);
+        // Any time on the chosen last day counts.
+        to = to.Date.AddDays(1).AddTicks(-1);
 
         var fileInfo = new System.IO.FileInfo(filename);
         using (var workbook = new Workbook())
@@ -564,14 +565,11 @@ public class ExcelExportService : IExcelExportService
         }
     }
 
-    /// <summary>
-    /// Despite the name, this sets italic, not bold, in both overloads.
-    /// </summary>
     private void SetBoldText(Worksheet worksheet, int row, int col, string text)
     {
         var cell = worksheet.Cells[row, col];
         cell.Value = text;
-        cell.Font.FontStyle = SpreadsheetFontStyle.Italic;
+        cell.Font.FontStyle = SpreadsheetFontStyle.Bold;
     }
 
     private void SetText(Worksheet worksheet, int row, int col, string text)
@@ -585,7 +583,7 @@ public class ExcelExportService : IExcelExportService
     {
         var cell = worksheet.Cells[row, col];
         cell.Value = text;
-        cell.Font.FontStyle = SpreadsheetFontStyle.Italic;
+        cell.Font.FontStyle = SpreadsheetFontStyle.Bold;
     }
 
     private void SetText(Worksheet worksheet, int row, int col, decimal text)

@@ -112,7 +112,7 @@ public class ReportsActionsController : ViewController
         var browserWindow = Electron.WindowManager.BrowserWindows.First();
         SaveDialogOptions saveDialogOptions = new SaveDialogOptions
         {
-            Title = "Database Backup",
+            Title = "Financieel Overzicht",
             Filters = new FileFilter[]
             {
                 new FileFilter
