@@ -20,7 +20,7 @@ public class ExportTests(AppFixture fixture)
         var objectSpace = application.CreateObjectSpace(typeof(Invoice));
         var settings = objectSpace.GetObjects<Settings>().First();
         settings.CompanyName1 = "Zonnig Advies";
-        var invoice = NewInvoice(objectSpace, "Bakker BV", new DateTime(2024, 3, 5), ("Advies", 2, 50m, 0.21m), ("Boek", 1, 100m, 0.09m));
+        var invoice = NewInvoice(objectSpace, "Bakker BV", new DateTime(2024, 3, 5), ("Boek", 1, 100m, 0.09m), ("Advies", 2, 50m, 0.21m));
         objectSpace.CommitChanges();
         var file = Path.GetTempFileName();
 
@@ -37,10 +37,10 @@ public class ExportTests(AppFixture fixture)
         Assert.Equal(["2024-04-04"], At("cac:PaymentTerms/cbc:PaymentDueDate"));
         Assert.Equal(["Zonnig Advies"], At("cac:AccountingSupplierParty/cac:Party/cac:PartyName/cbc:Name"));
         Assert.Equal(["Bakker BV"], At("cac:AccountingCustomerParty/cac:Party/cac:PartyName/cbc:Name"));
-        Assert.Equal(["Advies", "Boek"], At("cac:InvoiceLine/cac:Item/cbc:Name"));
+        Assert.Equal(["Boek", "Advies"], At("cac:InvoiceLine/cac:Item/cbc:Name"));
         Assert.Equal([100m, 100m], Amounts("cac:InvoiceLine/cbc:LineExtensionAmount"));
-        Assert.Equal([21m, 9m], Amounts("cac:TaxTotal/cac:TaxSubtotal/cbc:TaxAmount"));
-        Assert.Equal([21m, 9m], Amounts("cac:TaxTotal/cac:TaxSubtotal/cac:TaxCategory/cbc:Percent"));
+        Assert.Equal([9m, 21m], Amounts("cac:TaxTotal/cac:TaxSubtotal/cbc:TaxAmount"));
+        Assert.Equal([9m, 21m], Amounts("cac:TaxTotal/cac:TaxSubtotal/cac:TaxCategory/cbc:Percent"));
         Assert.Equal([200m], Amounts("cac:LegalMonetaryTotal/cbc:TaxExclusiveAmount"));
         Assert.Equal([230m], Amounts("cac:LegalMonetaryTotal/cbc:PayableAmount"));
 
@@ -53,8 +53,8 @@ public class ExportTests(AppFixture fixture)
     {
         var application = fixture.Application;
         var objectSpace = application.CreateObjectSpace(typeof(Invoice));
-        NewInvoice(objectSpace, "Bakker BV", new DateTime(2019, 6, 3), ("Advies", 2, 50m, 0.21m));
-        NewInvoice(objectSpace, "Visser", new DateTime(2019, 6, 30, 15, 0, 0), ("Boek", 1, 200m, 0.09m));
+        NewInvoice(objectSpace, "Visser", new DateTime(2019, 6, 3), ("Boek", 1, 200m, 0.09m));
+        NewInvoice(objectSpace, "Bakker BV", new DateTime(2019, 6, 30, 15, 0, 0), ("Advies", 2, 50m, 0.21m));
         objectSpace.CommitChanges();
         var popup = Ui.Action<PopupWindowShowAction>(Ui.Show(application, application.CreateView("ExcelReportsDetail_DetailView")), "dorvovik_ShowFinancialOverviewAction").ShowPopup();
         var filter = (FinancialOverviewFilter)popup.View.CurrentObject;
@@ -66,8 +66,8 @@ public class ExportTests(AppFixture fixture)
 
         using var workbook = new XLWorkbook(file);
         var invoices = workbook.Worksheet("Facturen");
-        Assert.Equal(["Bakker BV", "Visser"], new[] { invoices.Cell("B8").GetString(), invoices.Cell("B9").GetString() });
-        Assert.Equal(121m, invoices.Cell("F8").GetValue<decimal>());
+        Assert.Equal(["Visser", "Bakker BV"], new[] { invoices.Cell("B8").GetString(), invoices.Cell("B9").GetString() });
+        Assert.Equal(121m, invoices.Cell("F9").GetValue<decimal>());
         foreach (var (row, caption) in new[] { (10, "Totaal juni"), (12, "Totaal Kwartaal 2"), (14, "Totaal 2019") })
         {
             Assert.Equal(caption, invoices.Cell(row, 1).GetString());
@@ -78,7 +78,8 @@ public class ExportTests(AppFixture fixture)
         Assert.Equal("Uitgaven", workbook.Worksheet(2).Name);
     }
 
-    internal static Invoice NewInvoice(IObjectSpace objectSpace, string name, DateTime date, params (string Name, decimal Quantity, decimal Price, decimal Rate)[] rows)
+    /// <summary>The last row's rate becomes the default VAT rate (as in the program); 21 % keeps the seeded default.</summary>
+    private static Invoice NewInvoice(IObjectSpace objectSpace, string name, DateTime date, params (string Name, decimal Quantity, decimal Price, decimal Rate)[] rows)
     {
         var invoice = objectSpace.CreateObject<Invoice>();
         invoice.Name1 = name;
