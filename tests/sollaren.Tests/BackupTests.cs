@@ -85,6 +85,16 @@ public class BackupTests(AppFixture fixture)
         backupService.Restore(backup);
     }
 
+    [Fact]
+    public void Clearing_all_data_only_gives_advice()
+    {
+        var frame = Ui.Show(fixture.Application, fixture.Application.CreateView("Settings_DetailView"));
+
+        Ui.Action<SimpleAction>(frame, "ClearDataAction").DoExecute();
+
+        Assert.StartsWith("Als je alle gegevens wilt wissen, kies Administratie > Nieuw", LastMessage());
+    }
+
     private void AddRelation(string name)
     {
         using var objectSpace = fixture.Application.CreateObjectSpace(typeof(Relation));
