@@ -1,4 +1,5 @@
 // Stand-in for DevExpress XtraReports: the report and its band tree as the report designer code builds it.
+using System.Collections;
 using System.ComponentModel;
 using DevExpress.Drawing;
 using DevExpress.Drawing.Printing;
@@ -64,4 +65,8 @@ public class XtraReport : XtraReportBase, ISupportInitialize
 
     public void BeginInit() { }
     public void EndInit() { }
+
+    /// <summary>Writes the report as PDF for the objects of <see cref="XtraReportBase.DataSource"/> when it is a
+    /// collection (a report preview sets it to the records); for no records otherwise.</summary>
+    public void ExportToPdf(Stream stream) => ReportPdfWriter.Write(this, DataSource as IEnumerable ?? Array.Empty<object>(), stream);
 }
