@@ -223,6 +223,10 @@ namespace sollaren.Module.BusinessObjects
             get => PriceTotalIncludingVat - TotalAmountPaid;
         }
 
+        /// <summary>The amounts paid and due as the reports bind them.</summary>
+        [System.ComponentModel.Browsable(false)]
+        public object InvoiceViewModel => new { InvoiceAmountPaid = TotalAmountPaid, PricePaymentTotal = TotalAmountDue };
+
 
         public virtual decimal PriceTotalExcludingVat
         {

@@ -130,6 +130,10 @@ namespace sollaren.Module.BusinessObjects
         }
         public string ToEmail => Email;
         public string ToName => ContactName;
+        /// <summary>The reports' watermark: shown for an unregistered licence, as in the e-mails.</summary>
+        [System.ComponentModel.Browsable(false)]
+        public string WatermarkText => Dependencies.Get<ILicensingService>().GetLicenseInfoCached().LicenseStatus == LicenseStatus.Unregistered
+            ? AppStaticConfiguration.WatermarkTextReport : "";
 
         protected virtual void CopyRelationFields(Relation relation)
         {
