@@ -10,6 +10,7 @@ public class NumberingAndTextTests(AppFixture fixture)
     public void Quotations_leaving_draft_are_numbered_one_after_the_other()
     {
         var numbers = new List<string>();
+        var numbered = fixture.Application.CreateObjectSpace(typeof(Quotation)).GetObjects<Quotation>().Count(quotation => !quotation.IsDraft);
         for (var i = 0; i < 5; i++)
         {
             using var objectSpace = fixture.Application.CreateObjectSpace(typeof(Quotation));
@@ -20,7 +21,7 @@ public class NumberingAndTextTests(AppFixture fixture)
         }
 
         var first = long.Parse(numbers[0][^8..]);
-        Assert.EndsWith(DateTime.Now.Year + "0001", numbers[0]);
+        Assert.EndsWith(DateTime.Now.Year + (numbered + 1).ToString("0000"), numbers[0]);
         Assert.Equal(Enumerable.Range(0, 5).Select(i => (first + i).ToString()), numbers.Select(number => number[^8..]));
     }
 
