@@ -136,6 +136,7 @@ public class Program
         services.AddSingleton<IMimeConverter, MimeConverter>();
         services.AddSingleton<SettingsValidator>();
         services.AddSingleton<IFileDataCopier, FileDataCopier>();
+        services.AddSingleton<EmailDocumentsControllerHelper>();
         services.AddSingleton<StartupWorkflowService>();
         services.AddSingleton<TermsAndConditionsDialogService>();
         services.AddSingleton<SoftwareUpdateDialogService>();
