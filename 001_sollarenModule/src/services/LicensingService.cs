@@ -121,10 +121,17 @@ namespace sollaren.Module.services
                 OkDelegate = async
                     () =>
                     {
-                        await _oAuthHandler.RegisterOrLoginAsync(AppStaticConfiguration.LoginTimeout);
-                        // Resolves the service from the container rather than using this instance.
-                        // Refreshing there updates whichever instance other callers see.
-                        await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true, false);
+                        try
+                        {
+                            await _oAuthHandler.RegisterOrLoginAsync(AppStaticConfiguration.LoginTimeout);
+                            // Resolves the service from the container rather than using this instance.
+                            // Refreshing there updates whichever instance other callers see.
+                            await Dependencies.Get<ILicensingService>().GetLicenseInfoAsync(true, false);
+                        }
+                        catch (Exception ex)
+                        {
+                            _notificationService.ShowException(application, ex, "Er ging iets mis met inloggen");
+                        }
                     },
                 OkButtonText = "Maak account"
             };
