@@ -423,8 +423,6 @@ public class AiAppCommandHandler : IAiAppCommandHandler
         invoice.Subject = commandAddInvoice.Subject;
         invoice.InvoiceDate = commandAddInvoice.InvoiceDate?.DateTime ?? DateTimeService.NowDt();
         invoice.IsDraft = commandAddInvoice.IsDraft ?? false;
-        invoice.IsPaid = commandAddInvoice.IsPaid ?? false;
-        invoice.PaymentDate = commandAddInvoice.PaymentDate?.DateTime;
         if (commandAddInvoice.Relation != null && !string.IsNullOrEmpty(commandAddInvoice.Relation.Name))
         {
             var relation = FindRelation(objectSpace, commandAddInvoice.Relation.Name);
@@ -480,6 +478,9 @@ public class AiAppCommandHandler : IAiAppCommandHandler
 
             invoice.Rows.Add(invoiceRow);
         }
+
+        invoice.IsPaid = commandAddInvoice.IsPaid ?? false;
+        invoice.PaymentDate = commandAddInvoice.PaymentDate?.DateTime;
 
         objectSpace.CommitChanges();
     }

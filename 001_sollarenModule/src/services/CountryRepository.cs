@@ -22,7 +22,7 @@ namespace sollaren.Module.services
 
             // Only names scoring above 80 qualify, and all countries are loaded and scored in
             // memory.
-            var relation = objectSpace.GetObjects<Country>().Where((x) => _fuzzySearchService.GetRatio(x.Name, text) > 80).OrderBy(x => _fuzzySearchService.GetRatio(x.Name, text)).FirstOrDefault();
+            var relation = objectSpace.GetObjects<Country>().Where((x) => _fuzzySearchService.GetRatio(x.Name, text) > 80).OrderByDescending(x => _fuzzySearchService.GetRatio(x.Name, text)).FirstOrDefault();
 
             if (relation == null)
             {

@@ -21,7 +21,7 @@ namespace sollaren.Module.services
 
             // A candidate needs a ratio above 80 on Name. When none qualifies the result is null,
             // with no default.
-            return objectSpace.GetObjects<Project>().Where((x) => _fuzzySearchService.GetRatio(x.Name, text) > 80).OrderBy(x => _fuzzySearchService.GetRatio(x.Name, text)).FirstOrDefault();
+            return objectSpace.GetObjects<Project>().Where((x) => _fuzzySearchService.GetRatio(x.Name, text) > 80).OrderByDescending(x => _fuzzySearchService.GetRatio(x.Name, text)).FirstOrDefault();
         }
     }
 }

@@ -21,7 +21,7 @@ namespace sollaren.Module.services
 
             // Matching uses Name1 only, and needs a ratio above 80. When none qualifies the result
             // is null.
-            return objectSpace.GetObjects<Relation>().Where((x) => _fuzzySearchService.GetRatio(x.Name1, text) > 80).OrderBy(x => _fuzzySearchService.GetRatio(x.Name1, text)).FirstOrDefault();
+            return objectSpace.GetObjects<Relation>().Where((x) => _fuzzySearchService.GetRatio(x.Name1, text) > 80).OrderByDescending(x => _fuzzySearchService.GetRatio(x.Name1, text)).FirstOrDefault();
         }
 
 
