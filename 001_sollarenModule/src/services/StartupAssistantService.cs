@@ -227,12 +227,6 @@ namespace sollaren.Module.services
 			{
 				SetCurrentStep(StartupAssistantStep.Step10ImportOldData);
 			}
-			// The import step has no completion check and ends the assistant as soon as it is
-			// reached here.
-			if (currentStep == StartupAssistantStep.Step10ImportOldData)
-			{
-				SetCurrentStep(StartupAssistantStep.Finished);
-			}
 		}
 
 		private StartupAssistantStep GetCurrentStepFromConfig()
