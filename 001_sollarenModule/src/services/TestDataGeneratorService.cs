@@ -348,11 +348,13 @@ public class TestDataGeneratorService
         invoice.VatNumber = relation.VatNumber;
         invoice.Relation = relation;
 
-        // The post-increment hands the current value to InvoiceNumber. It falls back to 201800001
-        // when there is no earlier invoice or its number is below 1000.
-        invoice.InvoiceNumber = (number++).ToString();
+        // The number after the last invoice's; counting starts from 201800001 when there is no
+        // earlier invoice or its number is below 1000.
+        invoice.InvoiceNumber = (++number).ToString();
         invoice.InvoiceDate = invoiceDate;
         invoice.DeliveryDate = invoiceDate;
+        // The row count argument is drawn from 2 to 9.
+        CreateInvoiceRows(objectSpace, invoice, vatRates, offerings, (_random.Next(2, 10)));
         invoice.IsPaid = _random.Next(0, 2) == 1;
         // Only unpaid invoices can become drafts, so a paid invoice is never a draft. With two
         // fair draws, about half are paid, a quarter are unpaid drafts and a quarter are unpaid
@@ -360,9 +362,6 @@ public class TestDataGeneratorService
         invoice.IsDraft = !invoice.IsPaid && _random.Next(0, 2) == 1;
         invoice.Subject = GetRandomProductName(_random);
 
-        // The row count argument is drawn from 2 to 9.
-        CreateInvoiceRows(objectSpace, invoice, vatRates, offerings, (_random.Next(2, 10)));
-        
         return invoice;
     }
 
@@ -371,7 +370,7 @@ public class TestDataGeneratorService
     {
         for (int i = 0; i <= count; i++)
         {
-            invoice.Rows.Add(CreateInvoiceRow(objectSpace, invoice, vatRates, offerings));
+            CreateInvoiceRow(objectSpace, invoice, vatRates, offerings);
         }
     }
 

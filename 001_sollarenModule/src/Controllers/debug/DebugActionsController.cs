@@ -89,7 +89,7 @@ public partial class DebugActionsController : ViewController
     {
         SimpleAction debugAction = new SimpleAction(this, "dorvovik_GenerateInvoicesAction", _actionContainer)
         {
-            Caption = "Generate Invoices (10)",
+            Caption = "Generate Invoices (20)",
             ImageName = "Glyph_Mail"
         };
         debugAction.Execute += GenerateInvoices_Execute;
@@ -99,7 +99,6 @@ public partial class DebugActionsController : ViewController
     {
         try
         {
-            // The count passed here is 20, while the caption states 10.
             Dependencies.Get<TestDataGeneratorService>().AddInvoices(20);
             ShowNotificationSuccess("Invoices added");
         }
