@@ -1,6 +1,4 @@
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Actions;
-using ElectronNET.API;
 using Microsoft.Extensions.DependencyInjection;
 using sollaren.Module.BusinessObjects;
 using sollaren.Module.services;
@@ -10,38 +8,11 @@ namespace sollaren.Tests;
 [Collection("app")]
 public class AccountTests(AppFixture fixture)
 {
-    internal static async Task<T> WaitFor<T>(Func<T?> probe) where T : class
-    {
-        for (var i = 0; i < 200; i++)
-        {
-            if (probe() is { } result)
-                return result;
-            await Task.Delay(50);
-        }
-        throw new TimeoutException();
-    }
-
-    internal static View Open(XafApplication application, string viewId)
-    {
-        application.MainWindow.SetView(application.CreateView(viewId), false);
-        return application.MainWindow.View;
-    }
-
-    internal static void Do(XafApplication application, string actionId) =>
-        ((SimpleAction)application.MainWindow.Actions.Single(a => a.Id == actionId)).DoExecute();
-
-    /// <summary>Closes the newest host window, as the user would, and returns the next message.</summary>
-    internal static async Task<string> CloseSignInWindow(XafApplication application, int messagesBefore)
-    {
-        (await WaitFor(() => Electron.WindowManager.BrowserWindows.LastOrDefault())).Close();
-        return (await WaitFor(() => application.ShowViewStrategy.Messages.Skip(messagesBefore).FirstOrDefault())).Message;
-    }
-
     [Fact]
     public async Task The_account_screen_of_an_unregistered_user_offers_sign_in_and_a_closed_window_ends_in_the_login_error()
     {
         var application = fixture.Application;
-        var registration = (UserRegistration)((DetailView)Open(application, "UserRegistration_DetailView")).CurrentObject;
+        var registration = (UserRegistration)((DetailView)Ui.Open(application, "UserRegistration_DetailView")).CurrentObject;
         Assert.Equal("Niet geregistreerd", registration.LicenseStatusText);
         var actions = application.MainWindow.Actions.Where(a => a.Available).Select(a => a.Id).ToList();
         Assert.Contains("ur_login_user", actions);
@@ -49,9 +20,9 @@ public class AccountTests(AppFixture fixture)
         Assert.DoesNotContain("ur_add_ai_credits", actions);
 
         var before = application.ShowViewStrategy.Messages.Length;
-        Do(application, "ur_login_user");
+        Ui.Do(application, "ur_login_user");
 
-        Assert.Equal("Er ging iets mis met inloggen", await CloseSignInWindow(application, before));
+        Assert.Equal("Er ging iets mis met inloggen", await Ui.CloseSignInWindow(application, before));
     }
 
     [Fact]
@@ -63,6 +34,6 @@ public class AccountTests(AppFixture fixture)
 
         application.ShowViewStrategy.Messages[before].OkDelegate();
 
-        Assert.Equal("Er ging iets mis met inloggen", await CloseSignInWindow(application, before + 1));
+        Assert.Equal("Er ging iets mis met inloggen", await Ui.CloseSignInWindow(application, before + 1));
     }
 }

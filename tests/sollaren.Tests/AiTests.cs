@@ -24,10 +24,10 @@ public class AiTests(AppFixture fixture)
         var application = fixture.Application;
         await application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false);
         var before = application.ShowViewStrategy.Messages.Length;
-        var command = (AiUserCommand)((DetailView)AccountTests.Open(application, "AiUserCommand_DetailView")).CurrentObject;
+        var command = (AiUserCommand)((DetailView)Ui.Open(application, "AiUserCommand_DetailView")).CurrentObject;
         command.Command = "Maak een factuur voor Lisa";
-        AccountTests.Do(application, "zzpfact_AiUserCommand_Execute");
-        AccountTests.Open(application, "Expense_ListView");
+        Ui.Do(application, "zzpfact_AiUserCommand_Execute");
+        Ui.Open(application, "Expense_ListView");
         var popup = ((PopupWindowShowAction)application.MainWindow.Actions.Single(a => a.Id == "dorvovik_ImportFileForAiAction")).ShowPopup();
         popup.Accept();
 
@@ -56,6 +56,7 @@ public class AiTests(AppFixture fixture)
         var before = application.ShowViewStrategy.Messages.Length;
 
         application.ServiceProvider.GetRequiredService<IAiAppCommandHandler>().Execute(application, commands, 5, 1);
+        Ui.ResetDefaultVatRate(application);
 
         using var objectSpace = application.CreateObjectSpace(typeof(Relation));
         var relation = objectSpace.GetObjects<Relation>().Single(r => r.Name1 == "Lisa Jansen Design");

@@ -17,14 +17,15 @@ public class DebugTests(AppFixture fixture)
     public void The_debug_screen_shows_the_diagnostics_and_generates_test_data()
     {
         var application = fixture.Application;
-        var detail = (DebugDetail)((DetailView)AccountTests.Open(application, "DebugDetail_DetailView")).CurrentObject;
+        var detail = (DebugDetail)((DetailView)Ui.Open(application, "DebugDetail_DetailView")).CurrentObject;
         Assert.Equal(LicenseStatus.Unregistered, detail.LicenseStatus);
         Assert.NotEmpty(detail.AppDistinctId);
         var before = (Count<Relation>(), Count<Offering>(), Count<Invoice>(), Count<Expense>());
         var messages = application.ShowViewStrategy.Messages.Length;
 
         foreach (var kind in new[] { "Relations", "Offerings", "Invoices", "Expenses" })
-            AccountTests.Do(application, $"dorvovik_Generate{kind}Action");
+            Ui.Do(application, $"dorvovik_Generate{kind}Action");
+        Ui.ResetDefaultVatRate(application);
 
         Assert.Equal(["Relations added", "Offerings added", "Invoices added", "Expenses added"], application.ShowViewStrategy.Messages.Skip(messages).Select(m => m.Message));
         Assert.Equal((before.Item1 + 10, before.Item2 + 10, before.Item3 + 20, before.Item4 + 10), (Count<Relation>(), Count<Offering>(), Count<Invoice>(), Count<Expense>()));

@@ -13,7 +13,7 @@ public class StartupAssistantTests(AppFixture fixture)
     private void Open(StartupAssistantStep step)
     {
         fixture.Application.ServiceProvider.GetRequiredService<IUserConfigService>().Save(UserConfigKey.StartupAssistantStep, (int)step);
-        AccountTests.Open(fixture.Application, "StartupAssistant_DetailView");
+        Ui.Open(fixture.Application, "StartupAssistant_DetailView");
     }
 
     [Fact]
@@ -28,7 +28,7 @@ public class StartupAssistantTests(AppFixture fixture)
         Open(StartupAssistantStep.Step1AddCompanyInfo);
         Assert.StartsWith("<h4>Voer je bedrijfsgegevens in</h4>", Html());
 
-        AccountTests.Do(application, "dorvovik_assist_go");
+        Ui.Do(application, "dorvovik_assist_go");
         var settingsView = application.MainWindow.View;
         ((Settings)((DetailView)settingsView).CurrentObject).CompanyName1 = "Mijn Bedrijf";
         settingsView.ObjectSpace.CommitChanges();
@@ -43,18 +43,18 @@ public class StartupAssistantTests(AppFixture fixture)
         var application = fixture.Application;
         Open(StartupAssistantStep.Step9AiCommand);
         Assert.StartsWith("<h4>Snel je ding doen!? Start je eerste TurboTaak</h4>", Html());
-        AccountTests.Do(application, "dorvovik_assist_go");
+        Ui.Do(application, "dorvovik_assist_go");
         Assert.Equal("AiUserCommand_DetailView", application.MainWindow.View.Id);
         application.MainWindow.View.Close();
 
-        AccountTests.Do(application, "dorvovik_assist_skip");
+        Ui.Do(application, "dorvovik_assist_skip");
         Assert.StartsWith("<h4>Importeer je oude data van DorvoVik</h4>", Html());
-        AccountTests.Do(application, "dorvovik_assist_skip");
+        Ui.Do(application, "dorvovik_assist_skip");
         Assert.StartsWith("<h4>Klaar!</h4>", Html());
 
         Open(StartupAssistantStep.Finished);
         Assert.Equal(["dorvovik_assist_prev"], application.MainWindow.Actions.Where(a => a.Category == "BelowContentContainer").Select(a => a.Id));
-        AccountTests.Do(application, "dorvovik_assist_prev");
+        Ui.Do(application, "dorvovik_assist_prev");
         Assert.StartsWith("<h4>Importeer je oude data van DorvoVik</h4>", Html());
     }
 }
