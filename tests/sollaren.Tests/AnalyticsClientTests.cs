@@ -1,7 +1,11 @@
 using System.Net;
 using System.Net.Sockets;
 using AnalyticsClient;
+using Microsoft.Extensions.DependencyInjection;
 using PostHogClient.services;
+using sollaren.Module.BusinessObjects;
+using sollaren.Module.services;
+using sollaren.Module.services.analytics;
 
 namespace sollaren.Tests;
 
@@ -46,5 +50,33 @@ public class AnalyticsClientTests
     public async Task An_event_is_dropped_without_a_connection()
     {
         Assert.Null(await TrackAndReceive("no-such-host.invalid"));
+    }
+}
+
+[Collection("app")]
+public class AnalyticsTests(AppFixture fixture)
+{
+    private class RecordingClient : IEventClient
+    {
+        public List<(string Name, Dictionary<string, object> Properties)> Events { get; } = new();
+
+        public void TrackEvent(string eventName, Dictionary<string, object> properties) => Events.Add((eventName, properties));
+    }
+
+    [Fact]
+    public void The_program_builds_its_events_with_the_app_id_for_the_analytics_client()
+    {
+        var services = fixture.Application.ServiceProvider;
+        var client = new RecordingClient();
+        var analytics = ActivatorUtilities.CreateInstance<PostHogAnalyticsService>(services, client);
+
+        analytics.LogCreateObject<Invoice>();
+        analytics.LogException(ExceptionKeyEnum.RegisterOrLoginFailed, new InvalidOperationException("weg"));
+
+        Assert.Equal("Invoice", client.Events[0].Properties["objectName"]);
+        Assert.Equal(("Exception", "RegisterOrLoginFailed", "weg"), (client.Events[1].Name, client.Events[1].Properties["key"], client.Events[1].Properties["message"]));
+        var config = services.GetRequiredService<PostHogCommon>().GetConfig();
+        Assert.Equal(services.GetRequiredService<IUserConfigService>().Load(UserConfigKey.AppDistinctId, ""), config.DistinctId);
+        Assert.IsType<PostHogEventClient>(services.GetRequiredService<IEventClient>());
     }
 }
