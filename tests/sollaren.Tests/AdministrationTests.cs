@@ -132,6 +132,8 @@ public class AdministrationTests(AppFixture fixture)
     public void Duplicate_and_clone_copy_the_selected_item()
     {
         var list = fixture.Application.CreateListView(typeof(Offering), true);
+        foreach (var extra in list.ObjectSpace.GetObjects<Offering>().Skip(10).ToList())
+            list.ObjectSpace.Delete(extra);
         var offering = list.ObjectSpace.CreateObject<Offering>();
         offering.Name = "Fotoshoot";
         list.ObjectSpace.CommitChanges();

@@ -22,7 +22,6 @@ public class AiTests(AppFixture fixture)
     public async Task An_unregistered_user_gets_the_register_prompt_for_a_command_and_for_a_receipt()
     {
         var application = fixture.Application;
-        await application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false);
         var before = application.ShowViewStrategy.Messages.Length;
         var command = (AiUserCommand)((DetailView)Ui.Open(application, "AiUserCommand_DetailView")).CurrentObject;
         command.Command = "Maak een factuur voor Lisa";

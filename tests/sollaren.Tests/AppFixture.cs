@@ -1,7 +1,9 @@
 using DevExpress.ExpressApp;
 using ElectronNET.API;
 using ElectronNET.API.Entities;
+using Microsoft.Extensions.DependencyInjection;
 using sollaren.Blazor.Server;
+using sollaren.Module.services;
 
 namespace sollaren.Tests;
 
@@ -17,6 +19,8 @@ public class AppFixture
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateTempSubdirectory("sollaren-tests").FullName);
         Application = Program.CreateApplication();
         Electron.WindowManager.CreateWindowAsync(new BrowserWindowOptions { Show = false }, "http://localhost").Wait();
+        // The start-up sequence loads the licence before any screen is used.
+        Application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false).Wait();
     }
 
     /// <summary>

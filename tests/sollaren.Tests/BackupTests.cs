@@ -46,7 +46,6 @@ public class BackupTests(AppFixture fixture)
     public async Task The_import_of_the_previous_version_is_refused_with_the_register_prompt_while_unregistered()
     {
         // The start-up reads the licence before any screen opens.
-        await fixture.Application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false);
         var file = WriteOldFile();
         var frame = Ui.Show(fixture.Application, fixture.Application.CreateView("Settings_DetailView"));
 

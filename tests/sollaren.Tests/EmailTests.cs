@@ -70,7 +70,6 @@ public class EmailTests(AppFixture fixture)
     private async Task<(MimeMessage, T)> Email<T>(string actionId, Action<DocumentMailData> edit = null, bool incomplete = false)
         where T : InvoiceQuotationBase
     {
-        await fixture.Application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false);
         using var listener = new SmtpListener();
         using var objectSpace = fixture.Application.CreateObjectSpace(typeof(T));
         var settings = objectSpace.GetObjects<Settings>().Single();

@@ -62,7 +62,6 @@ public class PrintTests(AppFixture fixture)
     [Fact]
     public async Task An_unregistered_licence_prints_the_watermark()
     {
-        await fixture.Application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false);
         using var objectSpace = fixture.Application.CreateObjectSpace(typeof(Invoice));
         var report = new Module.Reports.invoices.DefaultEn { DataSource = new[] { objectSpace.CreateObject<Invoice>() } };
         using var pdf = new MemoryStream();
@@ -97,7 +96,6 @@ public class PrintTests(AppFixture fixture)
     /// <summary>Runs the print action on the document's detail view; the text of the PDF whose path it shows.</summary>
     private async Task<string> Print(IObjectSpace objectSpace, object document, string actionId)
     {
-        await fixture.Application.ServiceProvider.GetRequiredService<ILicensingService>().GetLicenseInfoAsync(false, false);
         var window = new Frame(fixture.Application);
         window.SetView(fixture.Application.CreateDetailView(objectSpace, document));
 
