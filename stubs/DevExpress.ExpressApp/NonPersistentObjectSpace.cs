@@ -96,7 +96,6 @@ public class NonPersistentObjectSpaceProvider : IObjectSpaceProvider
 {
     public bool Handles(Type objectType) =>
         objectType.IsDefined(typeof(DomainComponentAttribute), true)
-        || typeof(NonPersistentBaseObject).IsAssignableFrom(objectType)
         || typeof(NonPersistentLiteObject).IsAssignableFrom(objectType);
 
     public IObjectSpace CreateObjectSpace() => new NonPersistentObjectSpace();

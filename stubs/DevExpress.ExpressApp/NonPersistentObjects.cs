@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 namespace DevExpress.ExpressApp;
 
-public abstract class NonPersistentBaseObject : IXafEntityObject, IObjectSpaceLink, INotifyPropertyChanged
+public abstract class NonPersistentBaseObject : NonPersistentLiteObject, IXafEntityObject, IObjectSpaceLink
 {
     private IObjectSpace _objectSpace;
 
@@ -13,8 +13,6 @@ public abstract class NonPersistentBaseObject : IXafEntityObject, IObjectSpaceLi
     public Guid Oid { get; internal set; } = Guid.NewGuid();
 
     IObjectSpace IObjectSpaceLink.ObjectSpace { get => _objectSpace; set => _objectSpace = value; }
-
-    public event PropertyChangedEventHandler PropertyChanged;
 
     public virtual void OnCreated()
     {
@@ -26,16 +24,6 @@ public abstract class NonPersistentBaseObject : IXafEntityObject, IObjectSpaceLi
 
     public virtual void OnLoaded()
     {
-    }
-
-    /// <summary>Stores the value and raises PropertyChanged when it differs; true when it changed.</summary>
-    protected bool SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
-    {
-        if (EqualityComparer<T>.Default.Equals(propertyValueHolder, newValue))
-            return false;
-        propertyValueHolder = newValue;
-        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        return true;
     }
 }
 
