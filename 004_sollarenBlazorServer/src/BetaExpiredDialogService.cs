@@ -1,4 +1,5 @@
 using DevExpress.ExpressApp;
+using ElectronNET.API;
 using sollaren.Module;
 using sollaren.Module.BusinessObjects;
 using sollaren.Module.services;
@@ -6,7 +7,7 @@ using sollaren.Module.services;
 namespace sollaren.Blazor.Server;
 
 /// <summary>
-/// Shows the BetaExpired screen once the clock is past the beta's expiry date.
+/// Shows the BetaExpired screen once the clock is past the beta's expiry date; either button ends the program.
 /// </summary>
 public class BetaExpiredDialogService
 {
@@ -19,7 +20,7 @@ public class BetaExpiredDialogService
 
         var objectSpace = application.CreateObjectSpace<BetaExpired>();
         var detailView = application.CreateDetailView(objectSpace, objectSpace.CreateObject<BetaExpired>());
-        application.ShowViewStrategy.ShowViewInPopupWindow(detailView, null, null, "OK", "Annuleren");
+        application.ShowViewStrategy.ShowViewInPopupWindow(detailView, Electron.App.Quit, Electron.App.Quit, "OK", "Annuleren");
         return true;
     }
 }

@@ -24,12 +24,16 @@ public class Program
 {
     public static async Task Main(string[] args)
     {
+        var started = DateTime.Now;
         var application = CreateApplication();
         await Electron.WindowManager.CreateWindowAsync(new BrowserWindowOptions { Show = false }, "http://localhost");
         var startupWorkflowService = application.ServiceProvider.GetRequiredService<StartupWorkflowService>();
         startupWorkflowService.HandleException = e => Dependencies.Get<INotificationService>().ShowException(application, e);
-        await startupWorkflowService.RunAsync(application);
+        // As in the framework's window, the sequence runs on while the shell takes commands: its
+        // popups wait for their answer there.
+        _ = startupWorkflowService.RunAsync(application);
         new Shell(application, Console.In, Console.Out) { CloseHostWindow = CloseLastWindow }.Run();
+        application.ServiceProvider.GetRequiredService<IAnalyticsService>().LogAppEnd(DateTime.Now - started);
     }
 
     /// <summary>
