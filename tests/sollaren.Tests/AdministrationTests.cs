@@ -110,22 +110,27 @@ public class AdministrationTests(AppFixture fixture)
     }
 
     [Fact]
-    public void Project_hours_become_invoice_rows_once_the_period_has_an_end()
+    public void Project_hours_of_the_chosen_days_become_an_invoice_once_the_period_has_an_end()
     {
         var list = fixture.Application.CreateListView(typeof(Project), true);
         var project = list.ObjectSpace.CreateObject<Project>();
         project.HourlyRate = 80m;
-        var entry = list.ObjectSpace.CreateObject<TimeEntry>();
-        project.TimeEntries.Add(entry);
-        entry.HoursWorked = 2.5m;
+        for (var day = 1; day <= 3; day++)
+        {
+            var entry = list.ObjectSpace.CreateObject<TimeEntry>();
+            project.TimeEntries.Add(entry);
+            entry.Date = new DateTime(2026, 12, day);
+            entry.HoursWorked = 2.5m;
+        }
         list.ObjectSpace.CommitChanges();
         list.CurrentObject = project;
 
-        var output = fixture.RunShell($"do dorvovik_Project_CreateInvoice\nok\nset PeriodEnd {DateTime.Now:yyyy-MM-dd}\nset Format RowPerTimeEntry\nok\nquit\n", list);
+        var output = fixture.RunShell("do dorvovik_Project_CreateInvoice\nok\nset PeriodStart 2026-12-01\nset PeriodEnd 2026-12-02\nset Format SingleRow\nok\nquit\n", list);
 
         Assert.Contains("[Error] Vul de einddatum in.", output);
         var invoice = NewObjectSpace().GetObjects<Invoice>().Single(invoice => invoice.Project != null && invoice.Project.ID == project.ID);
-        Assert.Equal(200m, invoice.PriceTotalExcludingVat);
+        Assert.Equal(400m, invoice.PriceTotalExcludingVat);
+        Assert.Equal("2026-12-01 - 2026-12-02", invoice.Rows.Single().Name);
     }
 
     [Fact]

@@ -29,7 +29,7 @@ public class EmailTests(AppFixture fixture)
     {
         var (message, invoice) = await Email<Invoice>("zzpfact_EmailReminderAction");
 
-        AssertMail(message, invoice.FinalReminderMailSubject, invoice.FinalReportTitle + ".pdf");
+        AssertMail(message, invoice.FinalReminderMailSubject, invoice.FinalReminderReportTitle + ".pdf");
         using var pdf = PdfDocument.Open(((MimePart)message.Attachments.Single()).Content.Open());
         Assert.Contains("Betalingsherinnering", string.Join(" ", pdf.GetPages().SelectMany(page => page.GetWords()).Select(word => word.Text)));
     }

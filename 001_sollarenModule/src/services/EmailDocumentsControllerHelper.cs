@@ -50,7 +50,8 @@ public class EmailDocumentsControllerHelper(
             Email = document.ToEmail
         });
 
-        mailData.Files.Add(CreateReportFile(document, report ?? showReportService.GetReportData(DefaultReportDisplayName(document, subject))));
+        mailData.Files.Add(CreateReportFile(document, report ?? showReportService.GetReportData(DefaultReportDisplayName(document, subject)),
+            ReportTitle(document, subject)));
         foreach (var sendableFile in overrideAttachedFiles ?? document.GetSendableFiles())
         {
             var file = new NonPersistentFileData();
@@ -112,9 +113,9 @@ public class EmailDocumentsControllerHelper(
     }
 
     /// <summary>
-    /// The PDF of the report for the document, named after the document's title.
+    /// The PDF of the report for the document, named after the given title.
     /// </summary>
-    private static DocumentMailFile CreateReportFile(ISendableDocument document, IReportDataV2 report)
+    private static DocumentMailFile CreateReportFile(ISendableDocument document, IReportDataV2 report, string title)
     {
         var xtraReport = ReportDataProvider.ReportsStorage.CreateReport(
             ReportDataProvider.ReportsStorage.GetReportContainerHandle(report));
@@ -122,7 +123,7 @@ public class EmailDocumentsControllerHelper(
         using var stream = new MemoryStream();
         xtraReport.ExportToPdf(stream);
 
-        var fileName = document.FinalReportTitle + ".pdf";
+        var fileName = title + ".pdf";
         return new DocumentMailFile
         {
             Name = fileName,
@@ -142,6 +143,16 @@ public class EmailDocumentsControllerHelper(
             Invoice invoice when subject == invoice.FinalReminderMailSubject => AppStaticConfiguration.ReportReminderDefaultDisplayName,
             _ => AppStaticConfiguration.ReportInvoiceDefaultDisplayName
         };
+    }
+
+    /// <summary>
+    /// A reminder's PDF takes the reminder's title, as its report shows.
+    /// </summary>
+    private static string ReportTitle(ISendableDocument document, string subject)
+    {
+        return document is Invoice invoice && subject == invoice.FinalReminderMailSubject
+            ? invoice.FinalReminderReportTitle
+            : document.FinalReportTitle;
     }
 
     private void ShowNotification(XafApplication application, InformationType informationType, string body)

@@ -5,6 +5,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.Reflection;
 using DevExpress.ExpressApp.Actions;
+using DevExpress.ExpressApp.ConditionalAppearance;
 using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.SystemModule;
 using DevExpress.Persistent.Base;
@@ -259,7 +260,8 @@ public class Shell
     {
         var obj = CurrentObject;
         var property = Property(obj, name);
-        if (property.SetMethod is not { IsPublic: true })
+        if (property.SetMethod is not { IsPublic: true }
+            || Attribute.GetCustomAttributes(property, typeof(AppearanceAttribute), true).Cast<AppearanceAttribute>().Any(a => !a.Enabled))
             throw new InvalidOperationException($"{property.Name} is read-only.");
         property.SetValue(obj, Convert(obj, property, text));
         ShowProperty(obj, property);

@@ -117,12 +117,12 @@ public partial class ProjectToInvoiceController : ObjectViewController<ObjectVie
 
     private void CreateInvoiceForProject(ProjectToInvoiceData projectToInvoiceData)
     {
-        // Both period bounds are inclusive, and only billable entries of the selected project are
-        // taken. When nothing matches, the invoice is still created without rows.
+        // The chosen start and end days are included (PeriodEnd holds the start of the day after
+        // the end day), and only billable entries of the selected project are taken. When nothing matches, the invoice is still created without rows.
         var timeEntries = ViewObjectSpace
             .GetObjectsQuery<TimeEntry>()
             .Where(x => x.Date >= projectToInvoiceData.PeriodStart &&
-                        x.Date <= projectToInvoiceData.PeriodEnd &&
+                        x.Date < projectToInvoiceData.PeriodEnd &&
                         x.Project.ID == _project.ID &&
                         x.Billable)
             .ToList();
@@ -313,13 +313,11 @@ public partial class ProjectToInvoiceController : ObjectViewController<ObjectVie
         {
             var invoiceRow = CreateInvoiceRow(projectToInvoice, invoice);
 
-            // A period longer than one day names the row with its start and end dates; a span of
-            // exactly one day or less shows only the start date. Start 09:00 and end 09:00 two
-            // days later gives a range, while start and end on the same midnight gives a single
-            // date.
+            // A period longer than one day names the row with its first and last day; a period of
+            // one day shows only that day.
             if (projectToInvoice.PeriodEnd - projectToInvoice.PeriodStart > TimeSpan.FromDays(1))
             {
-                invoiceRow.Name = projectToInvoice.PeriodStart.ToString("yyyy-MM-dd") + " - " + projectToInvoice.PeriodEnd.Value.ToString("yyyy-MM-dd");
+                invoiceRow.Name = projectToInvoice.PeriodStart.ToString("yyyy-MM-dd") + " - " + projectToInvoice.PeriodEnd.Value.AddDays(-1).ToString("yyyy-MM-dd");
             }
             else
             {
