@@ -51,12 +51,11 @@ public class EFCoreObjectSpace : IObjectSpace
 
     public IList<T> GetObjects<T>() => GetObjectsQuery<T>().ToList();
 
-    /// <summary>Objects in the database; <paramref name="inTransaction"/> adds the new, uncommitted ones.</summary>
+    /// <summary>Objects in the database; <paramref name="inTransaction"/> is not used (callers leave it false).</summary>
     public IQueryable<T> GetObjectsQuery<T>(bool inTransaction = false)
     {
         var set = QueryOf(typeof(T));
-        var query = set as IQueryable<T> ?? set.OfType<T>();
-        return inTransaction ? query.AsEnumerable().Concat(NewObjects<T>()).AsQueryable() : query;
+        return set as IQueryable<T> ?? set.OfType<T>();
     }
 
     /// <summary>Looks among the new, uncommitted objects first, then in the database.</summary>
@@ -103,8 +102,6 @@ public class EFCoreObjectSpace : IObjectSpace
     }
 
     public bool CanInstantiate(Type type) => Context.Model.FindEntityType(type) != null && !type.IsAbstract;
-
-    public bool IsNewObject(object obj) => Context.Entry(obj).State == EntityState.Added;
 
     public bool IsModified => Context.ChangeTracker.HasChanges();
 

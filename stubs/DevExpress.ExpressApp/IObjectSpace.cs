@@ -17,11 +17,9 @@ public interface IObjectSpace : IDisposable
     /// <summary>The object of this space that stands for the given one (the same when it already belongs here).</summary>
     object GetObject(object obj);
     bool CanInstantiate(Type type);
-    bool IsNewObject(object obj);
     bool IsModified { get; }
     void Delete(object obj);
     void CommitChanges();
-    void Rollback();
     void Refresh();
 }
 

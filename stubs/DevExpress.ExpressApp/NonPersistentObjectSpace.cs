@@ -9,7 +9,6 @@ namespace DevExpress.ExpressApp;
 public class NonPersistentObjectSpace : IObjectSpace
 {
     private readonly List<object> _objects = new();
-    private readonly HashSet<object> _newObjects = new();
 
     public bool IsModified { get; private set; }
 
@@ -18,7 +17,6 @@ public class NonPersistentObjectSpace : IObjectSpace
     public object CreateObject(Type type)
     {
         var obj = Activator.CreateInstance(type);
-        _newObjects.Add(obj);
         Add(obj);
         IsModified = true;
         (obj as IXafEntityObject)?.OnCreated();
@@ -59,8 +57,6 @@ public class NonPersistentObjectSpace : IObjectSpace
     public bool CanInstantiate(Type type) =>
         type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null;
 
-    public bool IsNewObject(object obj) => _newObjects.Contains(obj);
-
     public void Delete(object obj)
     {
         _objects.Remove(obj);
@@ -71,11 +67,8 @@ public class NonPersistentObjectSpace : IObjectSpace
     {
         foreach (var obj in _objects.OfType<IXafEntityObject>().ToList())
             obj.OnSaving();
-        _newObjects.Clear();
         IsModified = false;
     }
-
-    public void Rollback() => IsModified = false;
 
     public void Refresh() => IsModified = false;
 
