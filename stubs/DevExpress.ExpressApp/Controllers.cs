@@ -44,12 +44,11 @@ public class Controller : Component
     }
 }
 
-/// <summary>Active for views that match TargetObjectType (subclasses too), TargetViewType and TargetViewId.</summary>
+/// <summary>Active for views that match TargetObjectType (subclasses too) and TargetViewType.</summary>
 public class ViewController : Controller
 {
     public Type TargetObjectType { get; set; }
     public ViewType TargetViewType { get; set; } = ViewType.Any;
-    public string TargetViewId { get; set; }
     public View View { get; private set; }
     public IObjectSpace ObjectSpace => View?.ObjectSpace;
 
@@ -67,7 +66,7 @@ public class ViewController : Controller
 
     internal override bool IsTargetFor(View view)
     {
-        if (view == null || TargetViewId != null && TargetViewId != view.Id)
+        if (view == null)
             return false;
         if (TargetViewType == ViewType.DetailView && view is not DetailView || TargetViewType == ViewType.ListView && view is not ListView)
             return false;

@@ -14,7 +14,6 @@ public class Frame
 
     public XafApplication Application { get; }
     public View View { get; private set; }
-    public IReadOnlyList<Controller> Controllers => _controllers;
 
     /// <summary>The actions of the active controllers.</summary>
     public IEnumerable<ActionBase> Actions => _controllers.Where(c => c.Active).SelectMany(c => c.Actions);

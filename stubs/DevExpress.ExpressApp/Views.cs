@@ -13,15 +13,10 @@ public enum ViewType
 
 public abstract class View
 {
-    protected View(IObjectSpace objectSpace, bool isRoot)
-    {
-        ObjectSpace = objectSpace;
-        IsRoot = isRoot;
-    }
+    protected View(IObjectSpace objectSpace) => ObjectSpace = objectSpace;
 
     public string Id { get; protected set; }
     public IObjectSpace ObjectSpace { get; }
-    public bool IsRoot { get; }
     public virtual object CurrentObject { get; set; }
     public bool IsClosed { get; private set; }
 
@@ -47,7 +42,7 @@ public abstract class View
 
 public abstract class ObjectView : View
 {
-    protected ObjectView(IObjectSpace objectSpace, Type objectType, bool isRoot) : base(objectSpace, isRoot) =>
+    protected ObjectView(IObjectSpace objectSpace, Type objectType) : base(objectSpace) =>
         ObjectType = objectType;
 
     public Type ObjectType { get; }
@@ -69,7 +64,7 @@ public abstract class ObjectView : View
 
 public class DetailView : ObjectView
 {
-    public DetailView(IObjectSpace objectSpace, object obj, bool isRoot) : base(objectSpace, RealType(obj), isRoot)
+    public DetailView(IObjectSpace objectSpace, object obj) : base(objectSpace, RealType(obj))
     {
         Id = ObjectType.Name + "_DetailView";
         CurrentObject = obj;
@@ -80,7 +75,7 @@ public class DetailView : ObjectView
 
 public class ListView : ObjectView
 {
-    public ListView(IObjectSpace objectSpace, Type objectType, bool isRoot) : base(objectSpace, objectType, isRoot)
+    public ListView(IObjectSpace objectSpace, Type objectType) : base(objectSpace, objectType)
     {
         Id = objectType.Name + "_ListView";
         RefreshDataSource();

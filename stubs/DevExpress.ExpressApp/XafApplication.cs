@@ -51,16 +51,16 @@ public abstract class XafApplication : INonSecuredObjectSpaceFactory
 
     IObjectSpace INonSecuredObjectSpaceFactory.CreateNonSecuredObjectSpace(Type objectType) => CreateObjectSpace(objectType);
 
-    /// <summary>Shows the object (taken into the given object space) in a new detail view.</summary>
+    /// <summary>Shows the object (taken into the given object space) in a new detail view; isRoot is not used.</summary>
     public DetailView CreateDetailView(IObjectSpace objectSpace, object obj, bool isRoot = true)
     {
         ArgumentNullException.ThrowIfNull(obj);
-        return new DetailView(objectSpace, objectSpace.GetObject(obj), isRoot);
+        return new DetailView(objectSpace, objectSpace.GetObject(obj));
     }
 
-    /// <summary>A list view over all objects of the type, in a new object space.</summary>
+    /// <summary>A list view over all objects of the type, in a new object space; isRoot is not used.</summary>
     public ListView CreateListView(Type objectType, bool isRoot) =>
-        new(CreateObjectSpace(objectType), objectType, isRoot);
+        new(CreateObjectSpace(objectType), objectType);
 
     /// <summary>Creates the view a navigation item names: `{Class}_ListView`, or `{Class}_DetailView`
     /// (a new object for non-persistent classes, else the first stored object or a new one).</summary>

@@ -90,9 +90,10 @@ public class EmailTests(AppFixture fixture)
         try
         {
             var action = Ui.Action<PopupWindowShowAction>(Ui.Show(fixture.Application, fixture.Application.CreateDetailView(objectSpace, document)), actionId);
-            var mail = (DocumentMailData)action.ShowPopup().View.CurrentObject;
+            var popup = action.ShowPopup();
+            var mail = (DocumentMailData)popup.View.CurrentObject;
             edit?.Invoke(mail);
-            Assert.True(action.Accept());
+            Assert.True(popup.Accept());
             return (listener.Message, document);
         }
         finally

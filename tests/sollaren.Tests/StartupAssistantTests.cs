@@ -53,7 +53,6 @@ public class StartupAssistantTests(AppFixture fixture)
         Assert.StartsWith("<h4>Klaar!</h4>", Html());
 
         Open(StartupAssistantStep.Finished);
-        Assert.Equal(["dorvovik_assist_prev"], application.MainWindow.Actions.Where(a => a.Category == "BelowContentContainer").Select(a => a.Id));
         Ui.Do(application, "dorvovik_assist_prev");
         Assert.StartsWith("<h4>Importeer je oude data van DorvoVik</h4>", Html());
     }

@@ -18,7 +18,6 @@ public abstract class ActionBase
         Controller = owner;
         Id = id;
         Caption = id;
-        Category = category;
         owner?.Actions.Add(this);
     }
 
@@ -31,7 +30,6 @@ public abstract class ActionBase
     public string Caption { get; set; }
     public string ImageName { get; set; }
     public string ToolTip { get; set; }
-    public string Category { get; set; }
     /// <summary>The action shows when every key's value is true.</summary>
     public BoolList Active { get; } = new();
     public BoolList Enabled { get; } = new();

@@ -23,12 +23,10 @@ public class PopupWindowShowActionExecuteEventArgs : SimpleActionExecuteEventArg
     public bool CanCloseWindow { get; set; } = true;
 }
 
-/// <summary>ShowPopup raises CustomizePopupWindowParams and opens its view; Accept raises Execute and,
-/// when the window may close, closes it and raises ExecuteCompleted; Cancel just closes it.</summary>
+/// <summary>ShowPopup raises CustomizePopupWindowParams and opens its view; the popup's Accept raises Execute and,
+/// when the window may close, closes it and raises ExecuteCompleted; its Cancel just closes it.</summary>
 public class PopupWindowShowAction : ActionBase
 {
-    private PopupWindow _popup;
-
     public PopupWindowShowAction(Controller owner, string id, PredefinedCategory category) : base(owner, id, category)
     {
     }
@@ -40,8 +38,6 @@ public class PopupWindowShowAction : ActionBase
     public string AcceptButtonCaption { get; set; }
     public event EventHandler<CustomizePopupWindowParamsEventArgs> CustomizePopupWindowParams;
     public event EventHandler<PopupWindowShowActionExecuteEventArgs> Execute;
-    /// <summary>The popup this action has open, or null.</summary>
-    public PopupWindow PopupWindow => _popup?.View == null ? null : _popup;
 
     /// <summary>Opens the popup as a click would; null when unavailable, cancelled or no view was given.</summary>
     public PopupWindow ShowPopup()
@@ -61,12 +57,7 @@ public class PopupWindowShowAction : ActionBase
             Execute?.Invoke(this, e);
             return e.CanCloseWindow;
         }
-        return _popup = Application.ShowViewStrategy.ShowPopup(customize.View, OnAccept, () => EndExecute(e, frame),
+        return Application.ShowViewStrategy.ShowPopup(customize.View, OnAccept, () => EndExecute(e, frame),
             null, AcceptButtonCaption, null);
     }
-
-    /// <summary>Presses OK on the open popup; false when it stays open.</summary>
-    public bool Accept() => PopupWindow?.Accept() ?? false;
-
-    public void Cancel() => PopupWindow?.Cancel();
 }
