@@ -1,45 +1,28 @@
-// Stand-in for DevExpress Data: criteria of the form "Property = ?" or "Property = 'text'", and a test of an object against them.
-using System.ComponentModel;
-using System.Text.RegularExpressions;
-
+// Stand-in for DevExpress Data: criteria of the form "Property = ?", and a test of an object against them.
 namespace DevExpress.Data.Filtering;
 
-/// <summary>An equality test of one property (a dotted path) against a value.</summary>
+/// <summary>An equality test of one property against a value.</summary>
 public class CriteriaOperator
 {
-    static readonly Regex Equality = new(@"^\s*\[?(?<path>[\w.]+)\]?\s*=\s*(?:(?<param>\?)|'(?<text>(?:[^']|'')*)')\s*$");
+    readonly string _propertyName;
 
-    CriteriaOperator(string propertyPath, object value)
+    CriteriaOperator(string propertyName, object value)
     {
-        PropertyPath = propertyPath;
+        _propertyName = propertyName;
         Value = value;
     }
 
-    public string PropertyPath { get; }
     public object Value { get; }
 
+    /// <summary>Takes "Property = ?" with the value as the one parameter.</summary>
     public static CriteriaOperator Parse(string criteria, params object[] parameters)
     {
-        var match = Equality.Match(criteria);
-        if (!match.Success)
+        var parts = criteria.Split('=', StringSplitOptions.TrimEntries);
+        if (parts.Length != 2 || parts[1] != "?" || parameters.Length != 1)
             throw new FormatException($"Unsupported criteria: {criteria}");
-        var value = match.Groups["param"].Success ? parameters[0] : match.Groups["text"].Value.Replace("''", "'");
-        return new CriteriaOperator(match.Groups["path"].Value, value);
+        return new CriteriaOperator(parts[0], parameters[0]);
     }
 
-    /// <summary>True when the object's property equals the value (text is converted to the property's type).</summary>
-    public bool Fit(object obj)
-    {
-        object actual = obj;
-        foreach (var name in PropertyPath.Split('.'))
-            actual = actual?.GetType().GetProperty(name)?.GetValue(actual);
-        if (actual == null || Value == null)
-            return actual == null && Value == null;
-        var expected = Value is string text && actual is not string
-            ? TypeDescriptor.GetConverter(actual.GetType()).ConvertFromInvariantString(text)
-            : Value;
-        return actual.Equals(expected);
-    }
-
-    public override string ToString() => $"[{PropertyPath}] = {(Value is string ? $"'{Value}'" : Value)}";
+    /// <summary>True when the object's property equals the value.</summary>
+    public bool Fit(object obj) => Equals(obj?.GetType().GetProperty(_propertyName)?.GetValue(obj), Value);
 }
