@@ -3,11 +3,13 @@ using Microsoft.EntityFrameworkCore;
 
 namespace DevExpress.ExpressApp.Design
 {
-    /// <summary>Names the class that builds a context for design-time tools.</summary>
+    /// <summary>Names the class that builds a context for design-time tools; nothing reads the name here.</summary>
     [AttributeUsage(AttributeTargets.Class)]
-    public class TypesInfoInitializerAttribute(Type initializerType) : Attribute
+    public class TypesInfoInitializerAttribute : Attribute
     {
-        public Type InitializerType { get; } = initializerType;
+        public TypesInfoInitializerAttribute(Type initializerType)
+        {
+        }
     }
 }
 

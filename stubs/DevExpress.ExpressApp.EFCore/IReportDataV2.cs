@@ -6,9 +6,6 @@ public interface IReportDataV2
     string? DisplayName { get; }
     /// <summary>Full name of the data type the report shows.</summary>
     string? DataTypeName { get; }
-    /// <summary>Saved layout; empty or null for a predefined report.</summary>
-    byte[]? Content { get; }
-    bool IsPredefined { get; }
     /// <summary>Assembly-qualified name of the report class of a predefined report.</summary>
     string? PredefinedReportTypeName { get; }
 }

@@ -8,9 +8,10 @@ public class ModuleBase : Component
 {
     public List<Type> RequiredModuleTypes { get; } = new();
     public List<Type> AdditionalExportedTypes { get; } = new();
-    public XafApplication Application { get; private set; }
 
-    public virtual void Setup(XafApplication application) => Application = application;
+    public virtual void Setup(XafApplication application)
+    {
+    }
 
     public virtual void Setup(ApplicationModulesManager moduleManager)
     {

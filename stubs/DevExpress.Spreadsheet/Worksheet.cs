@@ -24,7 +24,6 @@ public class Worksheet
 
     public string Name
     {
-        get => Sheet.Name;
         set => Sheet.Name = value;
     }
 }
@@ -85,7 +84,6 @@ public class CellStyle
     /// <summary>An Excel number format, set on this cell only.</summary>
     public string NumberFormat
     {
-        get => _style.NumberFormat.Format;
         set => _style.NumberFormat.Format = value;
     }
 }
@@ -125,13 +123,11 @@ public class Fill
 
     public Color BackgroundColor
     {
-        get => _fill.BackgroundColor.Color;
         set => _fill.BackgroundColor = XLColor.FromColor(value);
     }
 
     public PatternType PatternType
     {
-        get => (PatternType)_fill.PatternType;
         set => _fill.PatternType = (XLFillPatternValues)value;
     }
 }
@@ -144,14 +140,12 @@ public class SpreadsheetFont
 
     public bool Bold
     {
-        get => _font.Bold;
         set => _font.Bold = value;
     }
 
     /// <summary>In points.</summary>
     public double Size
     {
-        get => _font.FontSize;
         set => _font.FontSize = value;
     }
 

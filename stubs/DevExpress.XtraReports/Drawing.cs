@@ -23,15 +23,11 @@ public class DXFont
         Name = name;
         Size = size;
         Style = style;
-        Unit = unit;
-        AdditionalProperties = additionalProperties ?? [];
     }
 
     public string Name { get; }
     public float Size { get; }
     public DXFontStyle Style { get; }
-    public DXGraphicsUnit Unit { get; }
-    public IReadOnlyList<DXFontAdditionalProperty> AdditionalProperties { get; }
 }
 
 /// <summary>Page margins in report units.</summary>

@@ -20,10 +20,8 @@ public static class Electron
 
 public class App
 {
-    /// <summary>What Quit does; ends the process by default. Tests may replace it.</summary>
-    public Action QuitHandler { get; set; } = () => Environment.Exit(0);
-
-    public void Quit() => QuitHandler();
+    /// <summary>Ends the process.</summary>
+    public void Quit() => Environment.Exit(0);
 }
 
 public class Dialog

@@ -32,15 +32,14 @@ public abstract class ActionBase
     public string ToolTip { get; set; }
     /// <summary>The action shows when every key's value is true.</summary>
     public BoolList Active { get; } = new();
-    public BoolList Enabled { get; } = new();
     public SelectionDependencyType SelectionDependencyType { get; set; }
     /// <summary>The view the action works on (its current object is the selection).</summary>
     public View SelectionContext => (Controller as ViewController)?.View ?? Controller?.Frame?.View;
     public XafApplication Application => Controller?.Application;
 
-    /// <summary>True when it can run now: its controller is active, Active and Enabled hold and the selection fits.</summary>
+    /// <summary>True when it can run now: its controller is active, Active holds and the selection fits.</summary>
     public bool Available =>
-        Controller is { Active: true } && Active && Enabled
+        Controller is { Active: true } && Active
         && (SelectionDependencyType != SelectionDependencyType.RequireSingleObject || SelectionContext?.CurrentObject != null);
 
     /// <summary>Setting e.Cancel stops the action.</summary>

@@ -9,8 +9,9 @@ public class ConditionalAppearanceModule : ModuleBase
 [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property, AllowMultiple = true)]
 public class AppearanceAttribute : Attribute
 {
-    public AppearanceAttribute(string id) => Id = id;
+    public AppearanceAttribute(string id)
+    {
+    }
 
-    public string Id { get; }
     public bool Enabled { get; set; } = true;
 }

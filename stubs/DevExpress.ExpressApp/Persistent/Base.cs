@@ -19,22 +19,22 @@ public class NavigationItemAttribute : Attribute
     public string GroupName { get; }
 }
 
-/// <summary>Limits the objects offered for a reference property, e.g. "DataTypeName = 'Ns.Invoice'".</summary>
+/// <summary>Names the objects offered for a reference property, e.g. "DataTypeName = 'Ns.Invoice'"; nothing reads it here.</summary>
 [AttributeUsage(AttributeTargets.Property)]
 public class DataSourceCriteriaAttribute : Attribute
 {
-    public DataSourceCriteriaAttribute(string dataSourceCriteria) => DataSourceCriteria = dataSourceCriteria;
-
-    public string DataSourceCriteria { get; }
+    public DataSourceCriteriaAttribute(string dataSourceCriteria)
+    {
+    }
 }
 
-/// <summary>Marks the class as a file attachment whose file is in the named property.</summary>
+/// <summary>Marks the class as a file attachment whose file is in the named property; nothing reads it here.</summary>
 [AttributeUsage(AttributeTargets.Class)]
 public class FileAttachmentAttribute : Attribute
 {
-    public FileAttachmentAttribute(string fileDataPropertyName) => FileDataPropertyName = fileDataPropertyName;
-
-    public string FileDataPropertyName { get; }
+    public FileAttachmentAttribute(string fileDataPropertyName)
+    {
+    }
 }
 
 public enum PredefinedCategory

@@ -12,12 +12,10 @@ public class RuleRequiredFieldAttribute : Attribute
 {
     public RuleRequiredFieldAttribute(string id, DefaultContexts targetContexts, string messageTemplate)
     {
-        Id = id;
         TargetContexts = targetContexts;
         MessageTemplate = messageTemplate;
     }
 
-    public string Id { get; }
     public DefaultContexts TargetContexts { get; }
     public string MessageTemplate { get; }
 }

@@ -5,10 +5,8 @@ public class BoolList
 {
     private readonly Dictionary<string, bool> _items = new();
 
-    /// <summary>A missing key counts as true.</summary>
     public bool this[string key]
     {
-        get => !_items.TryGetValue(key, out var value) || value;
         set => SetItemValue(key, value);
     }
 
