@@ -98,7 +98,6 @@ public class Program
         services.AddSingleton<ResourceHandler>();
         services.AddSingleton<IUserClient, UserClient>();
         services.AddSingleton<IAiClient, AiClient>();
-        services.AddSingleton<IMailClient, MailClient>();
         services.AddSingleton<IHealthClient, HealthClient>();
         services.AddSingleton<IAiAppCommandHandler, AiAppCommandHandler>();
         services.AddSingleton<IAiExpenseConverter, AiExpenseConverter>();
