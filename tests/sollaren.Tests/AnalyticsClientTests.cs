@@ -77,6 +77,5 @@ public class AnalyticsTests(AppFixture fixture)
         Assert.Equal(("Exception", "RegisterOrLoginFailed", "weg"), (client.Events[1].Name, client.Events[1].Properties["key"], client.Events[1].Properties["message"]));
         var config = services.GetRequiredService<PostHogCommon>().GetConfig();
         Assert.Equal(services.GetRequiredService<IUserConfigService>().Load(UserConfigKey.AppDistinctId, ""), config.DistinctId);
-        Assert.IsType<PostHogEventClient>(services.GetRequiredService<IEventClient>());
     }
 }

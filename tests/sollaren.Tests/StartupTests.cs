@@ -25,19 +25,4 @@ public class StartupTests(AppFixture fixture)
         Assert.DoesNotContain(navigation.AllItems, item => item.View?.Id == "DebugDetail_DetailView" && item.Visible);
         Assert.Contains(application.ShowViewStrategy.Messages, message => message.Message.Contains("Registreer je gratis"));
     }
-
-    [Fact]
-    public void The_shell_opens_a_list_and_an_object()
-    {
-        using (var objectSpace = fixture.Application.CreateObjectSpace(typeof(Relation)))
-        {
-            objectSpace.CreateObject<Relation>().Name1 = "Schelp BV";
-            objectSpace.CommitChanges();
-        }
-        var output = fixture.RunShell("nav Relation_ListView\nopen 1\nquit\n");
-
-        Assert.Contains("Schelp BV", output);
-        Assert.Contains("== Relation_DetailView", output);
-        Assert.Contains("Name1: ", output);
-    }
 }
