@@ -21,24 +21,4 @@ namespace ZZPFacturerenBL.Repositories
             return _liteDatabaseService.Database.GetCollection<T>().FindAll();
         }
     }
-
-    public class InvoiceRepository : LiteDatabaseRepository<Invoice>
-    {
-        public InvoiceRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
-    }
-
-    public class ProductServiceRepository : LiteDatabaseRepository<ProductService>
-    {
-        public ProductServiceRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
-    }
-
-    public class BankAccountRepository : LiteDatabaseRepository<BankAccount>
-    {
-        public BankAccountRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
-    }
-
-    public class CustomerRepository : LiteDatabaseRepository<Customer>
-    {
-        public CustomerRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
-    }
 }

@@ -1,0 +1,10 @@
+using ZZPFacturerenBL.Models;
+using ZZPFacturerenBL.Services;
+
+namespace ZZPFacturerenBL.Repositories
+{
+    public class CustomerRepository : LiteDatabaseRepository<Customer>
+    {
+        public CustomerRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
+    }
+}

@@ -1,0 +1,10 @@
+using ZZPFacturerenBL.Models;
+using ZZPFacturerenBL.Services;
+
+namespace ZZPFacturerenBL.Repositories
+{
+    public class ProductServiceRepository : LiteDatabaseRepository<ProductService>
+    {
+        public ProductServiceRepository(ILiteDatabaseService liteDatabaseService) : base(liteDatabaseService) { }
+    }
+}
