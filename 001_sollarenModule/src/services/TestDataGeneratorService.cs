@@ -348,8 +348,8 @@ public class TestDataGeneratorService
         invoice.VatNumber = relation.VatNumber;
         invoice.Relation = relation;
 
-        // The number after the last invoice's; counting starts from 201800001 when there is no
-        // earlier invoice or its number is below 1000.
+        // The number after the last invoice's; when there is no earlier invoice or its number is
+        // below 1000, the count starts at 201800001, so the first number given is 201800002.
         invoice.InvoiceNumber = (++number).ToString();
         invoice.InvoiceDate = invoiceDate;
         invoice.DeliveryDate = invoiceDate;
