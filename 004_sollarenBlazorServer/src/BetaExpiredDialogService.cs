@@ -7,7 +7,8 @@ using sollaren.Module.services;
 namespace sollaren.Blazor.Server;
 
 /// <summary>
-/// Shows the BetaExpired screen once the clock is past the beta's expiry date; either button ends the program.
+/// Shows the BetaExpired screen once the clock is past the beta's expiry date; either button ends
+/// the program.
 /// </summary>
 public class BetaExpiredDialogService
 {

@@ -118,7 +118,8 @@ public partial class ProjectToInvoiceController : ObjectViewController<ObjectVie
     private void CreateInvoiceForProject(ProjectToInvoiceData projectToInvoiceData)
     {
         // The chosen start and end days are included (PeriodEnd holds the start of the day after
-        // the end day), and only billable entries of the selected project are taken. When nothing matches, the invoice is still created without rows.
+        // the end day), and only billable entries of the selected project are taken. When nothing
+        // matches, the invoice is still created without rows.
         var timeEntries = ViewObjectSpace
             .GetObjectsQuery<TimeEntry>()
             .Where(x => x.Date >= projectToInvoiceData.PeriodStart &&
