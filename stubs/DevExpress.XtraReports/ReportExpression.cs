@@ -7,12 +7,11 @@ namespace DevExpress.XtraReports.UI;
 
 /// <summary>
 /// A parsed binding expression: [A].[B] or [A.B] member paths (an unknown member gives null), 'text',
-/// numbers, null, +, = != &lt;&gt; &gt; &lt; &gt;= &lt;=, parentheses and Iif, Len, Concat, Upper and Sum
-/// (over the rows of the band being printed).
+/// numbers, null, +, != and &gt; (of numbers), and Iif, Len, Concat, Upper and Sum (over the rows of the band being printed).
 /// </summary>
 internal class ReportExpression
 {
-    static readonly Regex Token = new(@"\s*(\[[^\]]*\]|'(?:[^']|'')*'|\d+(?:\.\d+)?|\w+|!=|<>|>=|<=|==|\S)");
+    static readonly Regex Token = new(@"\s*(\[[^\]]*\]|'(?:[^']|'')*'|\d+(?:\.\d+)?|\w+|!=|\S)");
     readonly List<string> _tokens;
     int _pos;
 
@@ -41,7 +40,7 @@ internal class ReportExpression
     Func<object, IEnumerable, object> Comparison()
     {
         var left = Sum();
-        if (Peek is not ("=" or "==" or "!=" or "<>" or ">" or "<" or ">=" or "<="))
+        if (Peek is not ("!=" or ">"))
             return left;
         var op = Next();
         var right = Sum();
@@ -50,12 +49,11 @@ internal class ReportExpression
 
     static object Compare(string op, object a, object b)
     {
-        if (op is "=" or "==" or "!=" or "<>")
-            return Equals(Numeric(a), Numeric(b)) == (op is "=" or "==");
+        if (op == "!=")
+            return !Equals(Numeric(a), Numeric(b));
         if (a == null || b == null)
             return false;
-        var sign = Numeric(a) is decimal x && Numeric(b) is decimal y ? x.CompareTo(y) : Comparer.Default.Compare(a, b);
-        return op switch { ">" => sign > 0, "<" => sign < 0, ">=" => sign >= 0, _ => sign <= 0 };
+        return Convert.ToDecimal(a) > Convert.ToDecimal(b);
     }
 
     static object Numeric(object value) =>
@@ -82,12 +80,6 @@ internal class ReportExpression
     Func<object, IEnumerable, object> Primary()
     {
         var token = Next();
-        if (token == "(")
-        {
-            var inner = Comparison();
-            Expect(")");
-            return inner;
-        }
         if (token.StartsWith('['))
         {
             var path = token[1..^1].Split('.').ToList();
@@ -110,11 +102,6 @@ internal class ReportExpression
         }
         if (token.Equals("null", StringComparison.OrdinalIgnoreCase))
             return (_, _) => null;
-        if (token.Equals("true", StringComparison.OrdinalIgnoreCase) || token.Equals("false", StringComparison.OrdinalIgnoreCase))
-        {
-            var flag = bool.Parse(token);
-            return (_, _) => flag;
-        }
         Expect("(");
         var args = new List<Func<object, IEnumerable, object>>();
         while (Peek != ")")
