@@ -16,7 +16,7 @@ namespace DevExpress.XtraReports.UI;
 /// with TextFormatString in the current culture; null shows nothing) and grow downwards for more lines;
 /// a Visible binding that gives false hides a control. Headers and footers of a detail report are
 /// evaluated against the parent record, with Sum over the detail report's rows (in a detail band Sum takes
-/// the one record). Lines are drawn, pictures from a byte[] (or media data) ImageSource binding. Fonts are
+/// the one record). Lines are drawn, pictures from a media data ImageSource binding. Fonts are
 /// plain: size and bold; no colours or borders.
 /// </summary>
 internal class ReportPdfWriter
@@ -117,7 +117,7 @@ internal class ReportPdfWriter
             case XRLine:
                 _graphics.DrawLine(XPens.Black, x, y + height / 2, x + width, y + height / 2);
                 break;
-            case XRPictureBox when Bound("ImageSource") is var image && (image as byte[] ?? (image as MediaDataObject)?.MediaData) is { Length: > 0 } bytes:
+            case XRPictureBox when Bound("ImageSource") is MediaDataObject { MediaData: { Length: > 0 } bytes }:
                 var picture = XImage.FromStream(() => new MemoryStream(bytes));
                 var zoom = Math.Min(width / picture.PointWidth, height / picture.PointHeight);
                 _graphics.DrawImage(picture, x, y, picture.PointWidth * zoom, picture.PointHeight * zoom);
