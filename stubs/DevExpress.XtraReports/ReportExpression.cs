@@ -6,8 +6,8 @@ using System.Text.RegularExpressions;
 namespace DevExpress.XtraReports.UI;
 
 /// <summary>
-/// A parsed binding expression: [A].[B] member paths (an unknown member gives null), 'text', numbers, null,
-/// != and &gt; (of numbers), and Iif, Len, Concat and Sum (over the rows of the band being printed).
+/// A parsed binding expression: [A].[B] or [A.B] member paths (an unknown member gives null), 'text',
+/// numbers, null, +, != and &gt; (of numbers), and Iif, Len, Concat, Upper and Sum (over the rows of the band being printed).
 /// </summary>
 internal class ReportExpression
 {
@@ -39,11 +39,11 @@ internal class ReportExpression
 
     Func<object, IEnumerable, object> Comparison()
     {
-        var left = Primary();
+        var left = Sum();
         if (Peek is not ("!=" or ">"))
             return left;
         var op = Next();
-        var right = Primary();
+        var right = Sum();
         return (r, rows) => Compare(op, left(r, rows), right(r, rows));
     }
 
@@ -59,16 +59,34 @@ internal class ReportExpression
     static object Numeric(object value) =>
         value is IConvertible and not (string or bool or DateTime or Enum) ? Convert.ToDecimal(value) : value;
 
+    Func<object, IEnumerable, object> Sum()
+    {
+        var left = Primary();
+        while (Peek == "+")
+        {
+            Next();
+            var (l, right) = (left, Primary());
+            left = (r, rows) => (l(r, rows), right(r, rows)) switch
+            {
+                (null, _) or (_, null) => null,
+                (string a, var b) => a + b,
+                (var a, string b) => a + b,
+                var (a, b) => Convert.ToDecimal(a) + Convert.ToDecimal(b),
+            };
+        }
+        return left;
+    }
+
     Func<object, IEnumerable, object> Primary()
     {
         var token = Next();
         if (token.StartsWith('['))
         {
-            var path = new List<string> { token[1..^1] };
+            var path = token[1..^1].Split('.').ToList();
             while (Peek == "." && _pos + 1 < _tokens.Count && _tokens[_pos + 1].StartsWith('['))
             {
                 Next();
-                path.Add(Next()[1..^1]);
+                path.AddRange(Next()[1..^1].Split('.'));
             }
             return (r, _) => path.Aggregate(r, Member);
         }
@@ -97,6 +115,7 @@ internal class ReportExpression
         {
             "iif" => (r, rows) => args[0](r, rows) is true ? args[1](r, rows) : args[2](r, rows),
             "len" => (r, rows) => args[0](r, rows)?.ToString().Length,
+            "upper" => (r, rows) => args[0](r, rows)?.ToString().ToUpper(CultureInfo.CurrentCulture),
             "concat" => (r, rows) => string.Concat(args.Select(a => a(r, rows))),
             "sum" => (_, rows) => (rows ?? Array.Empty<object>()).Cast<object>().Sum(row => Convert.ToDecimal(args[0](row, null) ?? 0m)),
             _ => throw new FormatException($"Unknown function {token}."),
