@@ -72,16 +72,12 @@ public class ActionList : List<ActionBase>
 
 public class ActionBaseEventArgs : EventArgs
 {
-    public ActionBaseEventArgs(ActionBase action) => Action = action;
-
-    public ActionBase Action { get; }
     public ShowViewParameters ShowViewParameters { get; } = new();
 }
 
 public class SimpleActionExecuteEventArgs : ActionBaseEventArgs
 {
-    public SimpleActionExecuteEventArgs(ActionBase action, object currentObject) : base(action) =>
-        CurrentObject = currentObject;
+    public SimpleActionExecuteEventArgs(object currentObject) => CurrentObject = currentObject;
 
     public object CurrentObject { get; }
 }
@@ -104,7 +100,7 @@ public class SimpleAction : ActionBase
         if (!BeginExecute())
             return false;
         var frame = Controller?.Frame;
-        var e = new SimpleActionExecuteEventArgs(this, SelectionContext?.CurrentObject);
+        var e = new SimpleActionExecuteEventArgs(SelectionContext?.CurrentObject);
         Execute?.Invoke(this, e);
         EndExecute(e, frame);
         return true;

@@ -14,8 +14,7 @@ public class CustomizePopupWindowParamsEventArgs : EventArgs
 
 public class PopupWindowShowActionExecuteEventArgs : SimpleActionExecuteEventArgs
 {
-    public PopupWindowShowActionExecuteEventArgs(ActionBase action, object currentObject, View popupView)
-        : base(action, currentObject) =>
+    public PopupWindowShowActionExecuteEventArgs(object currentObject, View popupView) : base(currentObject) =>
         PopupWindowViewCurrentObject = popupView?.CurrentObject;
 
     public object PopupWindowViewCurrentObject { get; }
@@ -53,7 +52,7 @@ public class PopupWindowShowAction : ActionBase
         PopupWindowShowActionExecuteEventArgs e = null;
         bool OnAccept()
         {
-            e = new PopupWindowShowActionExecuteEventArgs(this, currentObject, customize.View);
+            e = new PopupWindowShowActionExecuteEventArgs(currentObject, customize.View);
             Execute?.Invoke(this, e);
             return e.CanCloseWindow;
         }
