@@ -70,7 +70,7 @@ public class DetailView : ObjectView
         CurrentObject = obj;
     }
 
-    public ViewEditMode ViewEditMode { get; set; } = ViewEditMode.View;
+    public ViewEditMode ViewEditMode { get; set; }
 }
 
 public class ListView : ObjectView

@@ -51,8 +51,8 @@ public abstract class XafApplication : INonSecuredObjectSpaceFactory
 
     IObjectSpace INonSecuredObjectSpaceFactory.CreateNonSecuredObjectSpace(Type objectType) => CreateObjectSpace(objectType);
 
-    /// <summary>Shows the object (taken into the given object space) in a new detail view; isRoot is not used.</summary>
-    public DetailView CreateDetailView(IObjectSpace objectSpace, object obj, bool isRoot = true)
+    /// <summary>Shows the object (taken into the given object space) in a new detail view.</summary>
+    public DetailView CreateDetailView(IObjectSpace objectSpace, object obj)
     {
         ArgumentNullException.ThrowIfNull(obj);
         return new DetailView(objectSpace, objectSpace.GetObject(obj));

@@ -3,6 +3,5 @@ namespace DevExpress.ExpressApp.Editors;
 
 public enum ViewEditMode
 {
-    View,
     Edit,
 }

@@ -328,7 +328,7 @@ public class Shell
 
     private void ShowElement(object element, Action cancel)
     {
-        var view = _application.CreateDetailView(CurrentView.ObjectSpace, element, false);
+        var view = _application.CreateDetailView(CurrentView.ObjectSpace, element);
         Strategy.ShowViewInPopupWindow(view, null, cancel);
     }
 
