@@ -86,9 +86,7 @@ public class EFCoreObjectSpace : IObjectSpace
 
     public int GetObjectsCount(Type objectType) => ((IQueryable<object>)QueryOf(objectType)).Count();
 
-    public T GetObjectByKey<T>(object key) => (T)GetObjectByKey(typeof(T), key);
-
-    public object GetObjectByKey(Type objectType, object key) => Context.Find(EntityType(objectType), key);
+    public T GetObjectByKey<T>(object key) => (T)Context.Find(EntityType(typeof(T)), key);
 
     public object GetObject(object obj)
     {

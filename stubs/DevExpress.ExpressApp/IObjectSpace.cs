@@ -13,7 +13,6 @@ public interface IObjectSpace : IDisposable
     T FirstOrDefault<T>(Expression<Func<T, bool>> criteria);
     int GetObjectsCount(Type objectType);
     T GetObjectByKey<T>(object key);
-    object GetObjectByKey(Type objectType, object key);
     /// <summary>The object of this space that stands for the given one (the same when it already belongs here).</summary>
     object GetObject(object obj);
     bool CanInstantiate(Type type);

@@ -34,7 +34,7 @@ public class NonPersistentObjectSpace : IObjectSpace
     public T GetObjectByKey<T>(object key) => (T)GetObjectByKey(typeof(T), key);
 
     /// <summary>The object of the type with that key; when there is none, a new one that gets the key.</summary>
-    public object GetObjectByKey(Type objectType, object key)
+    private object GetObjectByKey(Type objectType, object key)
     {
         var found = _objects.OfType<NonPersistentBaseObject>()
             .FirstOrDefault(o => objectType.IsInstanceOfType(o) && Equals(o.Oid, key));
