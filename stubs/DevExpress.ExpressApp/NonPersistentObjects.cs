@@ -5,14 +5,10 @@ using System.Runtime.CompilerServices;
 
 namespace DevExpress.ExpressApp;
 
-public abstract class NonPersistentBaseObject : NonPersistentLiteObject, IXafEntityObject, IObjectSpaceLink
+public abstract class NonPersistentBaseObject : NonPersistentLiteObject, IXafEntityObject
 {
-    private IObjectSpace _objectSpace;
-
     [Key, Browsable(false)]
     public Guid Oid { get; internal set; } = Guid.NewGuid();
-
-    IObjectSpace IObjectSpaceLink.ObjectSpace { get => _objectSpace; set => _objectSpace = value; }
 
     public virtual void OnCreated()
     {
