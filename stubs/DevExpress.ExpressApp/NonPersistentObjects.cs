@@ -27,13 +27,12 @@ public abstract class NonPersistentLiteObject : INotifyPropertyChanged
 {
     public event PropertyChangedEventHandler PropertyChanged;
 
-    /// <summary>Stores the value and raises PropertyChanged when it differs; true when it changed.</summary>
-    protected bool SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
+    /// <summary>Stores the value and raises PropertyChanged when it differs.</summary>
+    protected void SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
     {
         if (EqualityComparer<T>.Default.Equals(propertyValueHolder, newValue))
-            return false;
+            return;
         propertyValueHolder = newValue;
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        return true;
     }
 }
