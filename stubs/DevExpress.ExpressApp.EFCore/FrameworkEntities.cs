@@ -26,13 +26,6 @@ public class FileData : BaseObject, IFileData
         stream.Flush();
     }
 
-    public void Clear()
-    {
-        FileName = string.Empty;
-        Content = null;
-        Size = 0;
-    }
-
     public override string ToString() => FileName;
 }
 

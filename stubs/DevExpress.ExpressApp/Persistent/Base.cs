@@ -7,7 +7,6 @@ public interface IFileData
     int Size { get; }
     void LoadFromStream(string fileName, Stream stream);
     void SaveToStream(Stream stream);
-    void Clear();
 }
 
 /// <summary>Puts the class in the navigation under the given group.</summary>
