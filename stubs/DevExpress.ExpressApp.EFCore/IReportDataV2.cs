@@ -3,7 +3,6 @@ namespace DevExpress.ExpressApp.ReportsV2;
 
 public interface IReportDataV2
 {
-    string? DisplayName { get; }
     /// <summary>Full name of the data type the report shows.</summary>
     string? DataTypeName { get; }
     /// <summary>Assembly-qualified name of the report class of a predefined report.</summary>
