@@ -26,11 +26,8 @@ namespace DevExpress.ExpressApp.EFCore.DesignTime
         /// Turns on lazy loading proxies, so references and collections load when first read; the
         /// object space links the loaded objects to itself.
         /// </summary>
-        public static DbContextOptionsBuilder UseObjectSpaceLinkProxies(this DbContextOptionsBuilder builder) =>
-            builder.UseLazyLoadingProxies();
-
         public static DbContextOptionsBuilder<TContext> UseObjectSpaceLinkProxies<TContext>(this DbContextOptionsBuilder<TContext> builder)
             where TContext : DbContext =>
-            (DbContextOptionsBuilder<TContext>)UseObjectSpaceLinkProxies((DbContextOptionsBuilder)builder);
+            builder.UseLazyLoadingProxies();
     }
 }
