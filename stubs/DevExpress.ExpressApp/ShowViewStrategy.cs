@@ -30,7 +30,7 @@ public class ShowViewStrategy
     }
 
     /// <summary>Shows the view in a popup; OK runs okDelegate, Cancel runs cancelDelegate, then the view closes.</summary>
-    public void ShowViewInPopupWindow(View view, Action okDelegate = null, Action cancelDelegate = null,
+    public void ShowViewInPopupWindow(View view, Action okDelegate, Action cancelDelegate,
         string okButtonCaption = null, string cancelButtonCaption = null) =>
         ShowPopup(view, () => { okDelegate?.Invoke(); return true; }, null, cancelDelegate, okButtonCaption, cancelButtonCaption);
 
