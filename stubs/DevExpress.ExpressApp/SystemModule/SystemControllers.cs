@@ -15,7 +15,7 @@ public class NewObjectViewController : ViewController<ObjectView>
 {
     public NewObjectViewController()
     {
-        NewObjectAction = new SimpleAction(this, "New", PredefinedCategory.ObjectsCreation) { Caption = "Nieuw", ImageName = "MenuBar_New" };
+        NewObjectAction = new SimpleAction(this, "New", PredefinedCategory.ObjectsCreation) { Caption = "Nieuw" };
         NewObjectAction.Execute += (_, e) =>
         {
             var objectSpace = Application.CreateObjectSpace(View.ObjectType);
@@ -35,7 +35,6 @@ public class DeleteObjectsViewController : ViewController<ObjectView>
         DeleteAction = new SimpleAction(this, "Delete", PredefinedCategory.Edit)
         {
             Caption = "Verwijderen",
-            ImageName = "MenuBar_Delete",
             SelectionDependencyType = SelectionDependencyType.RequireSingleObject,
         };
         DeleteAction.Execute += (_, e) =>
@@ -59,15 +58,15 @@ public class ModificationsController : ViewController<DetailView>
 {
     public ModificationsController()
     {
-        SaveAction = new SimpleAction(this, "Save", "Save") { Caption = "Opslaan", ImageName = "MenuBar_Save" };
+        SaveAction = new SimpleAction(this, "Save", "Save") { Caption = "Opslaan" };
         SaveAction.Execute += (_, _) => Save();
-        SaveAndCloseAction = new SimpleAction(this, "SaveAndClose", "Save") { Caption = "Opslaan en sluiten", ImageName = "MenuBar_SaveAndClose" };
+        SaveAndCloseAction = new SimpleAction(this, "SaveAndClose", "Save") { Caption = "Opslaan en sluiten" };
         SaveAndCloseAction.Execute += (_, _) =>
         {
             if (Save())
                 View.Close();
         };
-        SaveAndNewAction = new SimpleAction(this, "SaveAndNew", "Save") { Caption = "Opslaan en nieuw", ImageName = "MenuBar_SaveAndNew" };
+        SaveAndNewAction = new SimpleAction(this, "SaveAndNew", "Save") { Caption = "Opslaan en nieuw" };
         SaveAndNewAction.Execute += (_, e) =>
         {
             var (view, frame) = (View, Frame);
@@ -110,7 +109,7 @@ public class RefreshController : ViewController<ObjectView>
 {
     public RefreshController()
     {
-        RefreshAction = new SimpleAction(this, "Refresh", PredefinedCategory.View) { Caption = "Vernieuwen", ImageName = "Action_Refresh" };
+        RefreshAction = new SimpleAction(this, "Refresh", PredefinedCategory.View) { Caption = "Vernieuwen" };
         RefreshAction.Execute += (_, _) =>
         {
             View.ObjectSpace.Refresh();
@@ -126,9 +125,9 @@ public class RecordsNavigationController : ViewController<DetailView>
 {
     public RecordsNavigationController()
     {
-        NextObjectAction = new SimpleAction(this, "NextObject", "RecordsNavigation") { Caption = "Volgende", ImageName = "MoveNext" };
+        NextObjectAction = new SimpleAction(this, "NextObject", "RecordsNavigation") { Caption = "Volgende" };
         NextObjectAction.Execute += (_, _) => Move(1);
-        PreviousObjectAction = new SimpleAction(this, "PreviousObject", "RecordsNavigation") { Caption = "Vorige", ImageName = "MovePrevious" };
+        PreviousObjectAction = new SimpleAction(this, "PreviousObject", "RecordsNavigation") { Caption = "Vorige" };
         PreviousObjectAction.Execute += (_, _) => Move(-1);
     }
 
