@@ -7,19 +7,19 @@ namespace DevExpress.ExpressApp.EFCore;
 public class EFCoreObjectSpaceProvider<TContext>(Func<TContext> createContext) : IObjectSpaceProvider
     where TContext : DbContext
 {
-    IModel model;
+    IModel _model;
 
     /// <summary>True when the type, or one of its base types, is an entity type of the context.</summary>
     public bool Handles(Type objectType)
     {
-        if (model == null)
+        if (_model == null)
         {
             using var context = createContext();
-            model = context.Model;
+            _model = context.Model;
         }
         for (var t = objectType; t != null; t = t.BaseType)
         {
-            if (model.FindEntityType(t) != null)
+            if (_model.FindEntityType(t) != null)
                 return true;
         }
         return false;
