@@ -5,14 +5,10 @@ using System.Runtime.CompilerServices;
 
 namespace DevExpress.ExpressApp;
 
-public abstract class NonPersistentBaseObject : NonPersistentLiteObject, IXafEntityObject, IObjectSpaceLink
+public abstract class NonPersistentBaseObject : NonPersistentLiteObject, IXafEntityObject
 {
-    private IObjectSpace _objectSpace;
-
     [Key, Browsable(false)]
     public Guid Oid { get; internal set; } = Guid.NewGuid();
-
-    IObjectSpace IObjectSpaceLink.ObjectSpace { get => _objectSpace; set => _objectSpace = value; }
 
     public virtual void OnCreated()
     {
@@ -31,13 +27,12 @@ public abstract class NonPersistentLiteObject : INotifyPropertyChanged
 {
     public event PropertyChangedEventHandler PropertyChanged;
 
-    /// <summary>Stores the value and raises PropertyChanged when it differs; true when it changed.</summary>
-    protected bool SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
+    /// <summary>Stores the value and raises PropertyChanged when it differs.</summary>
+    protected void SetPropertyValue<T>(ref T propertyValueHolder, T newValue, [CallerMemberName] string propertyName = null)
     {
         if (EqualityComparer<T>.Default.Equals(propertyValueHolder, newValue))
-            return false;
+            return;
         propertyValueHolder = newValue;
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        return true;
     }
 }
