@@ -57,7 +57,7 @@ public abstract class ObjectView : View
     }
 
     /// <summary>IObjectSpace.GetObjects&lt;T&gt;() for a type known at run time.</summary>
-    internal static IList GetObjects(IObjectSpace objectSpace, Type type) =>
+    public static IList GetObjects(IObjectSpace objectSpace, Type type) =>
         (IList)typeof(IObjectSpace).GetMethod(nameof(IObjectSpace.GetObjects))!
             .MakeGenericMethod(type).Invoke(objectSpace, null);
 }

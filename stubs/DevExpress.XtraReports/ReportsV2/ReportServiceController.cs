@@ -1,5 +1,4 @@
 // Stand-in for DevExpress XAF ReportsV2: the controller that shows a report preview.
-using System.Collections;
 using DevExpress.Data.Filtering;
 
 namespace DevExpress.ExpressApp.ReportsV2;
@@ -15,7 +14,7 @@ public class ReportServiceController : ViewController
         var report = ReportDataProvider.ReportsStorage.CreateReport(handle);
         var dataType = ReportDataProvider.ReportsStorage.GetDataType(handle);
         using var objectSpace = ReportDataProvider.ReportObjectSpaceProvider.CreateObjectSpace(dataType);
-        var objects = (IEnumerable)typeof(IObjectSpace).GetMethod(nameof(IObjectSpace.GetObjects)).MakeGenericMethod(dataType).Invoke(objectSpace, null);
+        var objects = ObjectView.GetObjects(objectSpace, dataType);
         report.DataSource = objects.Cast<object>().Where(criteria.Fit).ToList();
         var name = string.Join('.', report.GetType().FullName.Split('.')[^2..]);
         var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "sollaren", $"{name}-{criteria.Value}.pdf");
