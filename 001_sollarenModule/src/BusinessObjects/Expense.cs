@@ -412,13 +412,13 @@ namespace sollaren.Module.BusinessObjects
             dest.VatRate = VatRate;
             dest.VatRateName = VatRateName;
             dest.VatRateValue = VatRateValue;
-            // Setting false still clears PaymentDate only if dest was paid, and PaymentDate is
-            // then copied from the source on the next line.
+            // Setting false still clears PaymentDate only if dest was paid, so PaymentDate is
+            // cleared explicitly further down.
             dest.IsPaid = false; // Reset to false
             dest.IsInvestment = IsInvestment;
             dest.InvestmentDepreciationYears = InvestmentDepreciationYears;
             dest.InvestmentResidualValue = InvestmentResidualValue;
-            dest.PaymentDate = PaymentDate;
+            dest.PaymentDate = null;
             dest.PercentagePrivate = PercentagePrivate;
             dest.Description = Description + " Kopie";
             // Setting ExclVat recomputes InclVat, and the next line overwrites it with the source
