@@ -31,8 +31,8 @@ namespace sollaren.Module.BusinessObjects
             Settings = GetSettings();
             // Falls back to 30 days when no Settings row exists; the template setters below
             // overwrite this again.
-            PaymentInDays = Settings?.DefaultInvoiceDocumentTemplate.DefaultPaymentInDays ?? 30;
-            ReminderPaymentInDays = Settings?.DefaultReminderDocumentTemplate.DefaultPaymentInDays ?? 14;
+            PaymentInDays = Settings?.DefaultInvoiceDocumentTemplate?.DefaultPaymentInDays ?? 30;
+            ReminderPaymentInDays = Settings?.DefaultReminderDocumentTemplate?.DefaultPaymentInDays ?? 14;
             // Setting the template also copies its DefaultPaymentInDays into PaymentInDays, so
             // this order leaves the template's value in place.
             InvoiceTemplate = Settings?.DefaultInvoiceDocumentTemplate;
@@ -391,7 +391,7 @@ namespace sollaren.Module.BusinessObjects
 
             DeletePaymentRowsWithZeroAmount();
 
-            row.PaymentType = Settings.DefaultPaymentType;
+            row.PaymentType = Settings?.DefaultPaymentType;
             row.Date = DateTimeService.NowDt();
             row.Amount = TotalAmountDue;
             InvoicePaymentRows.Add(row);
@@ -447,10 +447,10 @@ namespace sollaren.Module.BusinessObjects
             dest.InvoiceNumber = InvoiceNumber;
             dest.InvoiceDate = InvoiceDate;
             dest.DeliveryDate = DeliveryDate;
-            dest.PaymentInDays = PaymentInDays;
-            dest.ReminderPaymentInDays = ReminderPaymentInDays;
             dest.InvoiceTemplate = InvoiceTemplate;
             dest.ReminderTemplate = ReminderTemplate;
+            dest.PaymentInDays = PaymentInDays;
+            dest.ReminderPaymentInDays = ReminderPaymentInDays;
             dest.PaymentDate = PaymentDate;
             foreach (InvoiceFile file in Files)
             {
