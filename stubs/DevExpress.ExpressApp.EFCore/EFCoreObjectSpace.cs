@@ -58,10 +58,10 @@ public class EFCoreObjectSpace : IObjectSpace
         return set as IQueryable<T> ?? set.OfType<T>();
     }
 
-    /// <summary>Looks among the new, uncommitted objects first, then in the database.</summary>
-    public T FirstOrDefault<T>(Expression<Func<T, bool>> criteria)
+    /// <summary>Looks in the database; with inTransaction among the new, uncommitted objects first.</summary>
+    public T FirstOrDefault<T>(Expression<Func<T, bool>> criteria, bool inTransaction = false)
     {
-        var local = NewObjects<T>().FirstOrDefault(criteria.Compile());
+        var local = inTransaction ? NewObjects<T>().FirstOrDefault(criteria.Compile()) : default;
         return local != null ? local : GetObjectsQuery<T>().FirstOrDefault(criteria);
     }
 

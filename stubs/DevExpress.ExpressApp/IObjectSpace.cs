@@ -10,7 +10,8 @@ public interface IObjectSpace : IDisposable
     object CreateObject(Type type);
     IList<T> GetObjects<T>();
     IQueryable<T> GetObjectsQuery<T>(bool inTransaction = false);
-    T FirstOrDefault<T>(Expression<Func<T, bool>> criteria);
+    /// <summary>The first object that matches; with inTransaction, new objects not yet committed count too.</summary>
+    T FirstOrDefault<T>(Expression<Func<T, bool>> criteria, bool inTransaction = false);
     int GetObjectsCount(Type objectType);
     T GetObjectByKey<T>(object key);
     /// <summary>The object of this space that stands for the given one (the same when it already belongs here).</summary>

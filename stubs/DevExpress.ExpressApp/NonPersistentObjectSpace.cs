@@ -27,7 +27,7 @@ public class NonPersistentObjectSpace : IObjectSpace
 
     public IQueryable<T> GetObjectsQuery<T>(bool inTransaction = false) => GetObjects<T>().AsQueryable();
 
-    public T FirstOrDefault<T>(Expression<Func<T, bool>> criteria) => GetObjectsQuery<T>().FirstOrDefault(criteria);
+    public T FirstOrDefault<T>(Expression<Func<T, bool>> criteria, bool inTransaction = false) => GetObjectsQuery<T>().FirstOrDefault(criteria);
 
     public int GetObjectsCount(Type objectType) => _objects.Count(objectType.IsInstanceOfType);
 

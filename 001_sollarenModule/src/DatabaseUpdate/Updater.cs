@@ -517,7 +517,7 @@ public class Updater : ModuleUpdater
     {
         // Matching on Code keeps a repeated call from adding a second continent with the same
         // code.
-        var continent = ObjectSpace.FirstOrDefault<Continent>(x => x.Code == code);
+        var continent = ObjectSpace.FirstOrDefault<Continent>(x => x.Code == code, true);
         if (continent != null)
         {
             return;
@@ -815,7 +815,7 @@ public class Updater : ModuleUpdater
     private void InsertCountry(string code, string name, string continentCode)
     {
         // A code that is already found returns here, so only one country per code is created.
-        var country = ObjectSpace.FirstOrDefault<Country>(x => x.Code == code);
+        var country = ObjectSpace.FirstOrDefault<Country>(x => x.Code == code, true);
         if (country != null)
         {
             return;
@@ -823,7 +823,7 @@ public class Updater : ModuleUpdater
 
         // The continent is null when no continent has that code, for example when InsertContinents
         // skipped seeding. The country is then created without a continent.
-        var continent = ObjectSpace.FirstOrDefault<Continent>(x => x.Code == continentCode);
+        var continent = ObjectSpace.FirstOrDefault<Continent>(x => x.Code == continentCode, true);
 
         var newContry = ObjectSpace.CreateObject<Country>();
         newContry.Name = name;
