@@ -12,7 +12,7 @@ namespace DevExpress.XtraReports.UI;
 /// <summary>
 /// Prints the report for its records on pages of the report's size: the report header, per record the
 /// detail band and then each detail report band (by Level) once per row of its DataMember, the report
-/// footer; the page footer at the foot of each page. Labels show their text or Text binding (formatted
+/// footer; the page footer at the foot of each page; a BeforeBand band starts a new page unless at its top. Labels show their text or Text binding (formatted
 /// with TextFormatString in the current culture; null shows nothing) and grow downwards for more lines;
 /// a Visible binding that gives false hides a control. Headers and footers of a detail report are
 /// evaluated against the parent record, with Sum over the detail report's rows (in a detail band Sum takes
@@ -48,6 +48,8 @@ internal class ReportPdfWriter
 
     Band PageFooter => _report.Bands.OfType<PageFooterBand>().FirstOrDefault();
 
+    double PageTop => _report.Margins.Top * _scale;
+
     double PageBottom => (_report.PageHeight - _report.Margins.Bottom - (PageFooter?.HeightF ?? 0)) * _scale;
 
     void NewPage()
@@ -56,7 +58,7 @@ internal class ReportPdfWriter
         page.Width = XUnit.FromPoint(_report.PageWidth * _scale);
         page.Height = XUnit.FromPoint(_report.PageHeight * _scale);
         _graphics = XGraphics.FromPdfPage(page);
-        _y = _report.Margins.Top * _scale;
+        _y = PageTop;
     }
 
     void EndPage()
@@ -84,7 +86,7 @@ internal class ReportPdfWriter
     {
         if (band == null)
             return;
-        if (mayBreak && _y + band.HeightF * _scale > PageBottom)
+        if (mayBreak && (_y + band.HeightF * _scale > PageBottom || band.PageBreak == PageBreak.BeforeBand && _y > PageTop))
         {
             EndPage();
             NewPage();
@@ -92,11 +94,6 @@ internal class ReportPdfWriter
         var font = FontOf(band, _report.Font);
         var left = _report.Margins.Left * _scale;
         _y = Math.Max(_y + band.HeightF * _scale, DrawAll(band.Controls, left, _y, record, rows, font));
-        if (band.PageBreak == PageBreak.AfterBand)
-        {
-            EndPage();
-            NewPage();
-        }
     }
 
     /// <summary>Draws the control and its children; returns its bottom.</summary>

@@ -9,7 +9,7 @@ namespace DevExpress.XtraReports.UI;
 public enum PageBreak
 {
     None,
-    AfterBand,
+    BeforeBand,
 }
 
 public enum ReportUnit

@@ -160,7 +160,7 @@ namespace sollaren.Module.Reports.invoiceReminders
             new DevExpress.Drawing.DXFontAdditionalProperty("GdiCharSet", ((byte)(0)))});
             this.Details.HeightF = 1073F;
             this.Details.Name = "Details";
-            this.Details.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBand;
+            this.Details.PageBreak = DevExpress.XtraReports.UI.PageBreak.BeforeBand;
             this.Details.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 254F);
             this.Details.StylePriority.UseFont = false;
             this.Details.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;

@@ -286,7 +286,7 @@ public class DefaultEn : XtraReport
             this.Details.HeightF = 1073F;
             this.Details.Name = "Details";
             this.Details.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 254F);
-            this.Details.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBand;
+            this.Details.PageBreak = DevExpress.XtraReports.UI.PageBreak.BeforeBand;
             this.Details.StylePriority.UseFont = false;
             this.Details.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
             // 
