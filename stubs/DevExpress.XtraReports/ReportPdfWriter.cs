@@ -12,12 +12,13 @@ namespace DevExpress.XtraReports.UI;
 /// <summary>
 /// Prints the report for its records on pages of the report's size: the report header, per record the
 /// detail band and then each detail report band (by Level) once per row of its DataMember, the report
-/// footer; the page footer at the foot of each page; a BeforeBand band starts a new page unless at its top. Labels show their text or Text binding (formatted
-/// with TextFormatString in the current culture; null shows nothing) and grow downwards for more lines;
-/// a Visible binding that gives false hides a control. Headers and footers of a detail report are
-/// evaluated against the parent record, with Sum over the detail report's rows (in a detail band Sum takes
-/// the one record). Lines are drawn, pictures from a media data ImageSource binding. Fonts are
-/// plain: size and bold; no colours or borders.
+/// footer; the page footer at the foot of each page; a BeforeBand band starts a new page unless at its
+/// top. Labels show their text or Text binding (formatted with TextFormatString in the current culture;
+/// null shows nothing) and grow downwards for more lines; a Visible binding that gives false hides a
+/// control. Headers and footers of a detail report are evaluated against the parent record, with Sum
+/// over the detail report's rows (in a detail band Sum also takes all rows of its level). Lines are
+/// drawn, pictures from a media data ImageSource binding. Fonts are plain: size and bold; no colours or
+/// borders.
 /// </summary>
 internal class ReportPdfWriter
 {
@@ -75,7 +76,7 @@ internal class ReportPdfWriter
         {
             if (parent == null)
                 _pageRecord = record;
-            Print(level.Bands.OfType<DetailBand>().FirstOrDefault(), record, new[] { record });
+            Print(level.Bands.OfType<DetailBand>().FirstOrDefault(), record, records);
             foreach (var detail in level.Bands.OfType<DetailReportBand>().OrderBy(b => b.Level))
                 PrintLevel(detail, (ReportExpression.Member(record, detail.DataMember) as IEnumerable)?.Cast<object>().ToList() ?? [], record);
         }

@@ -823,7 +823,7 @@ namespace sollaren.Module.Reports.invoiceReminders
             // 
             this.regelSubtotaal.Dpi = 254F;
             this.regelSubtotaal.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "Sum([PriceTotalExcludingVat])\n")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[PriceTotalExcludingVat]")});
             this.regelSubtotaal.LocationFloat = new DevExpress.Utils.PointFloat(1589.874F, 0F);
             this.regelSubtotaal.Name = "regelSubtotaal";
             this.regelSubtotaal.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 5, 0, 0, 254F);
