@@ -49,22 +49,26 @@ public class ExportTests(AppFixture fixture)
     }
 
     [Fact]
-    public void The_financial_overview_holds_two_invoices_of_one_month_with_month_quarter_and_year_totals()
+    public void The_financial_overview_holds_two_invoices_of_one_month_with_month_quarter_and_year_totals_and_starts_each_year_anew()
     {
         var application = fixture.Application;
         var objectSpace = application.CreateObjectSpace(typeof(Invoice));
         NewInvoice(objectSpace, "Visser", new DateTime(2019, 6, 3), ("Boek", 1, 200m, 0.09m));
         NewInvoice(objectSpace, "Bakker BV", new DateTime(2019, 6, 30, 15, 0, 0), ("Advies", 2, 50m, 0.21m));
+        NewInvoice(objectSpace, "Smit", new DateTime(2020, 6, 10), ("Advies", 1, 100m, 0.21m));
         objectSpace.CommitChanges();
-        var popup = Ui.Action<PopupWindowShowAction>(Ui.Show(application, application.CreateView("ExcelReportsDetail_DetailView")), "dorvovik_ShowFinancialOverviewAction").ShowPopup();
-        var filter = (FinancialOverviewFilter)popup.View.CurrentObject;
-        filter.Start = new DateTime(2019, 6, 1);
-        filter.End = new DateTime(2019, 6, 30);
-        var file = Path.ChangeExtension(Path.GetTempFileName(), ".xlsx");
+        XLWorkbook Export(DateTime start, DateTime end)
+        {
+            var popup = Ui.Action<PopupWindowShowAction>(Ui.Show(application, application.CreateView("ExcelReportsDetail_DetailView")), "dorvovik_ShowFinancialOverviewAction").ShowPopup();
+            var filter = (FinancialOverviewFilter)popup.View.CurrentObject;
+            filter.Start = start;
+            filter.End = end;
+            var file = Path.ChangeExtension(Path.GetTempFileName(), ".xlsx");
+            Ui.AnsweringSaveDialog(file, () => popup.Accept());
+            return new XLWorkbook(file);
+        }
 
-        Ui.AnsweringSaveDialog(file, () => popup.Accept());
-
-        using var workbook = new XLWorkbook(file);
+        using var workbook = Export(new DateTime(2019, 6, 1), new DateTime(2019, 6, 30));
         var invoices = workbook.Worksheet("Facturen");
         Assert.Equal(["Visser", "Bakker BV"], new[] { invoices.Cell("B8").GetString(), invoices.Cell("B9").GetString() });
         Assert.Equal(121m, invoices.Cell("F9").GetValue<decimal>());
@@ -76,6 +80,16 @@ public class ExportTests(AppFixture fixture)
         var vatReturn = workbook.Worksheet("Omzetbelasting");
         Assert.Equal(39m, vatReturn.Search("Nederlandse omzetbelasting").Single().CellRight(2).GetValue<decimal>());
         Assert.Equal("Uitgaven", workbook.Worksheet(2).Name);
+
+        // The same month a year later opens its own year, quarter and month.
+        using var twoYears = Export(new DateTime(2019, 6, 1), new DateTime(2020, 6, 30));
+        var sheet = twoYears.Worksheet("Facturen");
+        Assert.Equal("Smit", sheet.Cell("B20").GetString());
+        foreach (var (row, caption) in new[] { (21, "Totaal juni"), (23, "Totaal Kwartaal 2"), (25, "Totaal 2020") })
+        {
+            Assert.Equal(caption, sheet.Cell(row, 1).GetString());
+            Assert.Equal(100m, sheet.Cell(row, 5).GetValue<decimal>());
+        }
     }
 
     /// <summary>The last row's rate becomes the default VAT rate (as in the program); 21 % keeps the seeded default.</summary>

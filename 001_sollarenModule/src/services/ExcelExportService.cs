@@ -128,8 +128,8 @@ public class ExcelExportService : IExcelExportService
             // repeat year, quarter and month headers. Quarter index is zero-based, e.g. month 5
             // gives (5-1)/3 = 1, shown as "Kwartaal 2".
             bool firstInvoiceOfNewYear = invoice.InvoiceDate.Year != currentYearIndex;
-            bool firstInvoiceOfNewQuarter = (invoice.InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
-            bool firstInvoiceOfNewMonth = invoice.InvoiceDate.Month != currentMonthIndex;
+            bool firstInvoiceOfNewQuarter = firstInvoiceOfNewYear || (invoice.InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
+            bool firstInvoiceOfNewMonth = firstInvoiceOfNewQuarter || invoice.InvoiceDate.Month != currentMonthIndex;
 
             if (firstInvoiceOfNewYear)
             {
@@ -173,8 +173,8 @@ public class ExcelExportService : IExcelExportService
             // Lookahead at the next record decides whether this record closes a group. The
             // short-circuit on isLastInvoice keeps invoices[y + 1] from being read past the end.
             bool changeInYear = isLastInvoice || invoices[y + 1].InvoiceDate.Year != currentYearIndex;
-            bool changeInQuarter = isLastInvoice || (invoices[y + 1].InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
-            bool changeInMonth = isLastInvoice || invoices[y + 1].InvoiceDate.Month != currentMonthIndex;
+            bool changeInQuarter = changeInYear || (invoices[y + 1].InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
+            bool changeInMonth = changeInQuarter || invoices[y + 1].InvoiceDate.Month != currentMonthIndex;
             // Month, quarter and year totals are written in that order, so a record that ends a
             // year writes all three, taking six rows.
             bool nextMonthTotals = isLastInvoice || changeInMonth;
@@ -240,8 +240,8 @@ public class ExcelExportService : IExcelExportService
         {
             var expense = expenses[e];
             bool firstExpenseOfNewYear = expense.InvoiceDate.Year != currentYearIndex;
-            bool firstExpenseOfNewQuarter = (expense.InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
-            bool firstExpenseOfNewMonth = expense.InvoiceDate.Month != currentMonthIndex;
+            bool firstExpenseOfNewQuarter = firstExpenseOfNewYear || (expense.InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
+            bool firstExpenseOfNewMonth = firstExpenseOfNewQuarter || expense.InvoiceDate.Month != currentMonthIndex;
 
             if (firstExpenseOfNewYear)
             {
@@ -277,8 +277,8 @@ public class ExcelExportService : IExcelExportService
 
             bool isLastExpense = e == expenses.Count() - 1;
             bool changeInYear = isLastExpense || expenses[e + 1].InvoiceDate.Year != currentYearIndex;
-            bool changeInQuarter = isLastExpense || (expenses[e + 1].InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
-            bool changeInMonth = isLastExpense || expenses[e + 1].InvoiceDate.Month != currentMonthIndex;
+            bool changeInQuarter = changeInYear || (expenses[e + 1].InvoiceDate.Month - 1) / 3 != currentQuarterIndex;
+            bool changeInMonth = changeInQuarter || expenses[e + 1].InvoiceDate.Month != currentMonthIndex;
             bool nextMonthTotals = isLastExpense || changeInMonth;
             bool nextQuarterTotals = isLastExpense || changeInQuarter;
             bool nextYearTotals = isLastExpense || changeInYear;
@@ -434,9 +434,9 @@ public class ExcelExportService : IExcelExportService
         int i = 0;
         SetText(worksheet, rowIndex, i++, invoice.InvoiceDate.ToString("yyyy-MM-dd"));
         SetText(worksheet, rowIndex, i++, invoice.Name1);
-        // Country is read without a null check, unlike the VAT sheet, which allows invoices
+        // Invoices without a country get an empty cell, as the VAT sheet also allows invoices
         // without a country.
-        SetText(worksheet, rowIndex, i++, invoice.Country.Name);
+        SetText(worksheet, rowIndex, i++, invoice.Country?.Name ?? string.Empty);
         SetText(worksheet, rowIndex, i++, invoice.Subject);
         SetCurrencyFormat(worksheet, rowIndex, i);
         SetText(worksheet, rowIndex, i++, Round(invoice.PriceTotalExcludingVat));
@@ -512,7 +512,7 @@ public class ExcelExportService : IExcelExportService
         int i = 0;
         worksheet.Cells[rowIndex, i++].Value = expense.InvoiceDate.ToString("yyyy-MM-dd");
         worksheet.Cells[rowIndex, i++].Value = expense.Name1;
-        worksheet.Cells[rowIndex, i++].Value = expense.Country.Name;
+        worksheet.Cells[rowIndex, i++].Value = expense.Country?.Name ?? string.Empty;
         // Format is applied before each value is written; the column holding the description also
         // receives the currency format.
         SetCurrencyFormat(worksheet, rowIndex, i);
