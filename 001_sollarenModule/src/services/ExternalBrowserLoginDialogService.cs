@@ -31,7 +31,13 @@ public class ExternalBrowserLoginDialogService : ILoginRegisterDialogService
         };
 
         _process.Exited += Process_Exited;
-        _process.Start();
+        if (!_process.Start())
+        {
+            _process.Exited -= Process_Exited;
+            _process.Dispose();
+            _process = null;
+            return Task.CompletedTask;
+        }
         _processStarted = DateTime.Now;
 
         return Task.CompletedTask;
