@@ -165,8 +165,9 @@ public class FusionOAuthHandler : IOAuthHandler
         // apply Authorization header with access token if not already set
         if (!request.Headers.Contains("Authorization"))
         {
-            // A header set on the first attempt is kept on retry, so a retried request still
-            // carries the old token.
+            // A header set on the first attempt is kept when the same request is passed again;
+            // the retries after a forced refresh or a login send a copy without it, so they carry
+            // the new token.
             request.Headers.Add("Authorization", $"Bearer {secrets.AccessToken}");
         }
 
@@ -188,7 +189,7 @@ public class FusionOAuthHandler : IOAuthHandler
             if (showLoginIfNecessary)
             {
                 await RegisterOrLoginAsync(AppStaticConfiguration.LoginTimeout);
-                return await ExecuteHttpRequestAsync(request, false, true);
+                return await ExecuteHttpRequestAsync(CloneRequestWithoutAuthorization(request), false, true);
             }
             else
             {
@@ -200,12 +201,29 @@ public class FusionOAuthHandler : IOAuthHandler
         if (refreshAccessTokenIfNecessary & unauthorized)
         {
             await AssertAccessAsync(true);
-            return await ExecuteHttpRequestAsync(request, false, false);
+            return await ExecuteHttpRequestAsync(CloneRequestWithoutAuthorization(request), false, false);
         }
 
         // Responses other than 401 that are not successful throw HttpRequestException.
         response.EnsureSuccessStatusCode();
         return response;
+    }
+
+    private static HttpRequestMessage CloneRequestWithoutAuthorization(HttpRequestMessage request)
+    {
+        var clone = new HttpRequestMessage(request.Method, request.RequestUri)
+        {
+            Content = request.Content,
+            Version = request.Version
+        };
+        foreach (var header in request.Headers)
+        {
+            if (!string.Equals(header.Key, "Authorization", StringComparison.OrdinalIgnoreCase))
+            {
+                clone.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+        }
+        return clone;
     }
 
     private async Task AssertAccessAsync(bool enforceRefresh = false)
