@@ -23,7 +23,7 @@ public class PopupDialogService<T> where T : IXafEntityObject
         }
 
         IObjectSpace popupOs = config.Application.CreateObjectSpace<T>();
-        var payDetailView = config.Application.CreateDetailView(popupOs, config.Entity);
+        var payDetailView = config.Application.CreateDetailView(popupOs, popupOs.GetObject(config.Entity));
         payDetailView.ViewEditMode = DevExpress.ExpressApp.Editors.ViewEditMode.Edit;
 
         var clickDelegates = new ClickDelegates(config.OkAction, config.CancelAction, config.CloseAction);
