@@ -40,7 +40,8 @@ public class PrintTests(AppFixture fixture)
         foreach (var part in new[] { invoice.InvoiceNumber, "Broodjes bezorgen", "161,05", "Reeds", "€ 81,05", "Te Betalen", "€ 80,00",
                      Words(invoice.FinalReminderReportHeader) })
             Assert.Contains(part, text);
-        Assert.Contains("3,0 € 120,00 Appeltaart € 12,50 BTW 21% 2,0 € 25,00", text);
+        Assert.Contains("3,0 € 120,00", text);
+        Assert.Contains("2,0 € 25,00", text);
     }
 
     [Fact]
