@@ -111,7 +111,7 @@ public class EmailReminderController : ViewController
             .Get<services.taskToThread.TaskToThreadService>()
             .RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, uploadModel);
 
-        // Logged as soon as sending is started, before the send has finished or succeeded.
+        // Logged once the send attempt has ended, whether or not it succeeded.
         Dependencies
             .Get<IAnalyticsService>()
             .LogCustom("EmailReminder", null, null);

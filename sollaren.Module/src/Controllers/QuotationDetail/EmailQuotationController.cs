@@ -80,8 +80,8 @@ public class EmailQuotationController : ViewController
     }
 
     /// <summary>
-    /// Sending runs on another thread; the analytics event is logged as soon as the popup is
-    /// accepted, not after a successful send.
+    /// Sending runs on another thread while this one waits for it; the analytics event is logged
+    /// once the send attempt has ended, whether or not it succeeded.
     /// </summary>
     private void PopupAction_ExecuteCompleted(object? sender, ActionBaseEventArgs e)
     {   

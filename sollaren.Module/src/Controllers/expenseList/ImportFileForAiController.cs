@@ -105,8 +105,8 @@ namespace sollaren.Module.Controllers.expenseList {
             }
 
 
-            // The conversion runs on another thread, so the commit and refresh below run straight
-            // away and do not wait for the expenses it creates.
+            // The conversion runs on another thread while this one waits for it, so the commit and
+            // refresh below come after the expenses it creates.
             Dependencies.Get<TaskToThreadService>().RunTaskInThread(ExecuteExpenseFileHandlingAsync, expenseFileForAi);
 
             ObjectSpace.CommitChanges();

@@ -198,8 +198,8 @@ public class BackupsController : ViewController
             return;
         }
 
-        // Restore runs on another thread, so the commit and refresh below happen right away, not
-        // after the restore has finished.
+        // Restore runs on another thread while this one waits for it, so the commit and refresh
+        // below come after the restore has finished.
         Dependencies.Get<TaskToThreadService>().RunTaskInThread<IBackupFile>(ExecuteBackupeFileHandlingAsync, backupFile);
 
         ObjectSpace.CommitChanges();
