@@ -21,7 +21,7 @@ public class ShowInvoiceReminderController : ViewController
 
         TargetViewType = ViewType.DetailView;
         TargetObjectType = typeof(Invoice);
-        ShowInvoiceAction();
+        ShowReminderAction();
     }
 
     protected override void OnActivated()
@@ -39,17 +39,17 @@ public class ShowInvoiceReminderController : ViewController
         base.OnDeactivated();
     }
 
-    private void ShowInvoiceAction()
+    private void ShowReminderAction()
     {
         // Adds a print action for the payment reminder on the invoice detail view.
         var showAction = new SimpleAction(this, "zzpfact_ShowReminderAction",
             PredefinedCategory.ObjectsCreation);
         showAction.Caption = "Print Reminder";
         showAction.ImageName = "Print";
-        showAction.Execute += ShowInvoiceAction_Execute;
+        showAction.Execute += ShowReminderAction_Execute;
     }
 
-    private void ShowInvoiceAction_Execute(object sender, SimpleActionExecuteEventArgs e)
+    private void ShowReminderAction_Execute(object sender, SimpleActionExecuteEventArgs e)
     {
         // This is necessary to update the invoice number.
         // Otherwise invoices in drafts modus could get assigned the same number.

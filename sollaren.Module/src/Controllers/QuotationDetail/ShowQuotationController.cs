@@ -16,7 +16,7 @@ namespace sollaren.Module.Controllers.QuotationDetail
             InitializeComponent();
             TargetViewType = ViewType.DetailView;
             TargetObjectType = typeof(Quotation);
-            ShowInvoiceAction();
+            ShowQuotationAction();
         }
 
         protected override void OnActivated()
@@ -34,7 +34,7 @@ namespace sollaren.Module.Controllers.QuotationDetail
             base.OnDeactivated();
         }
 
-        private void ShowInvoiceAction()
+        private void ShowQuotationAction()
         {
             SimpleAction action = new SimpleAction(this, "zzpfact_ShowQuotationAction", DevExpress.Persistent.Base.PredefinedCategory.PrintAndExport)
             {
