@@ -103,7 +103,7 @@ public class DownloadUblController : ViewController
         var mainWindow = Electron.WindowManager.BrowserWindows.First();
         // The dialog result is placed in a string, so the cancel case can be tested as empty
         // below.
-        var ImportFile = @$"{await Electron.Dialog.ShowSaveDialogAsync(mainWindow, new SaveDialogOptions
+        var filePath = @$"{await Electron.Dialog.ShowSaveDialogAsync(mainWindow, new SaveDialogOptions
         {
             Title = "UBL Opslaan",
             Filters = new FileFilter[]
@@ -120,12 +120,12 @@ public class DownloadUblController : ViewController
         })}";
 
         // Can be empty string if the user clicked the cancel button in the dialog.
-        if (string.IsNullOrEmpty(ImportFile))
+        if (string.IsNullOrEmpty(filePath))
         {
             return;
         }
 
-        await WriteStringToFileAsync(ImportFile, data);
+        await WriteStringToFileAsync(filePath, data);
     }
 
     /// <summary>

@@ -101,7 +101,7 @@ public class EmailReminderController : ViewController
         // Tabbing through the properties, doesn't fire a refresh of the detailview (validation).
         // So we have to handle the validation ourselves.
         // If ExecuteCompleted gets called, the DialogController event didn't cancel the event.
-        var uploadModel =
+        var documentMailData =
             ((PopupWindowShowActionExecuteEventArgs)e).PopupWindowViewCurrentObject as
             DocumentMailData;
 
@@ -109,7 +109,7 @@ public class EmailReminderController : ViewController
         // being marked final.
         Dependencies
             .Get<services.taskToThread.TaskToThreadService>()
-            .RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, uploadModel);
+            .RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, documentMailData);
 
         // Logged once the send attempt has ended, whether or not it succeeded.
         Dependencies

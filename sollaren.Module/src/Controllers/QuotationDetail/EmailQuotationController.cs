@@ -85,8 +85,8 @@ public class EmailQuotationController : ViewController
     /// </summary>
     private void PopupAction_ExecuteCompleted(object? sender, ActionBaseEventArgs e)
     {   
-        var pwVCO = ((PopupWindowShowActionExecuteEventArgs)e).PopupWindowViewCurrentObject as DocumentMailData;
-        Dependencies.Get<TaskToThreadService>().RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, pwVCO);
+        var documentMailData = ((PopupWindowShowActionExecuteEventArgs)e).PopupWindowViewCurrentObject as DocumentMailData;
+        Dependencies.Get<TaskToThreadService>().RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, documentMailData);
         Dependencies.Get<IAnalyticsService>().LogCustom("EmailQuotation");
     }
 
