@@ -139,9 +139,7 @@ public class DownloadUblController : ViewController
         var ublCreator = Dependencies
             .Get<IUblCreator>();
 
-        var ubl = ublCreator.Create(invoice, settings);
-
-        return ubl;
+        return ublCreator.Create(invoice, settings);
     }
 
     private async Task WriteStringToFileAsync(string path, string content)
