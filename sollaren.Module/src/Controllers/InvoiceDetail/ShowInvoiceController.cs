@@ -81,10 +81,9 @@ public class ShowInvoiceController : ViewController
             return;
         }
 
-        // The template report is cast to IReportDataV2; a report of another type fails here.
         reportService.ShowReport(
             Frame,
-            (IReportDataV2)currentInvoice.InvoiceTemplate.Report,
+            currentInvoice.InvoiceTemplate.Report,
             currentInvoice.ID);
 
         Dependencies

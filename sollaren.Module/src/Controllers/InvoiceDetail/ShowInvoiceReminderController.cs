@@ -82,11 +82,9 @@ public class ShowInvoiceReminderController : ViewController
             return;
         }
 
-        // The reminder template report is cast to IReportDataV2; a report of another type fails
-        // here.
         reportService.ShowReport(
             Frame,
-            (IReportDataV2)currentInvoice.ReminderTemplate.Report,
+            currentInvoice.ReminderTemplate.Report,
             currentInvoice.ID);
 
         Dependencies

@@ -81,8 +81,7 @@ namespace sollaren.Module.Controllers.QuotationDetail
             }
             else
             {
-                // The template's report is cast to IReportDataV2 for the report service.
-                service.ShowReport(Frame, (IReportDataV2)currentQuotation.QuotationTemplate.Report, currentQuotation.ID);
+                service.ShowReport(Frame, currentQuotation.QuotationTemplate.Report, currentQuotation.ID);
             }
 
             Dependencies.Get<IAnalyticsService>().LogCustom("ShowQuotationReport", null, null);

@@ -35,28 +35,28 @@ namespace sollaren.Module.Controllers.excelReports
             base.OnActivated();
 
             // new
-            ((ActionBase)Frame.GetController<NewObjectViewController>().NewObjectAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<NewObjectViewController>().NewObjectAction.Active.SetItemValue(Reason, false);
 
             // delete
-            ((ActionBase)Frame.GetController<DeleteObjectsViewController>().DeleteAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<DeleteObjectsViewController>().DeleteAction.Active.SetItemValue(Reason, false);
 
             // save and new
-            ((ActionBase)Frame.GetController<ModificationsController>().SaveAndNewAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<ModificationsController>().SaveAndNewAction.Active.SetItemValue(Reason, false);
 
             // save
-            ((ActionBase)Frame.GetController<ModificationsController>().SaveAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<ModificationsController>().SaveAction.Active.SetItemValue(Reason, false);
 
             // save and close
-            ((ActionBase)Frame.GetController<ModificationsController>().SaveAndCloseAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<ModificationsController>().SaveAndCloseAction.Active.SetItemValue(Reason, false);
 
             // refresh
-            ((ActionBase)Frame.GetController<RefreshController>().RefreshAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<RefreshController>().RefreshAction.Active.SetItemValue(Reason, false);
 
             // next
-            ((ActionBase)Frame.GetController<RecordsNavigationController>().NextObjectAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<RecordsNavigationController>().NextObjectAction.Active.SetItemValue(Reason, false);
 
             // previous
-            ((ActionBase)Frame.GetController<RecordsNavigationController>().PreviousObjectAction).Active.SetItemValue(Reason, false);
+            Frame.GetController<RecordsNavigationController>().PreviousObjectAction.Active.SetItemValue(Reason, false);
         }
         protected override void OnViewControlsCreated()
         {
@@ -72,28 +72,28 @@ namespace sollaren.Module.Controllers.excelReports
             base.OnDeactivated();
 
             // new
-            ((ActionBase)Frame.GetController<NewObjectViewController>().NewObjectAction).Active.RemoveItem(Reason);
+            Frame.GetController<NewObjectViewController>().NewObjectAction.Active.RemoveItem(Reason);
 
             // delete
-            ((ActionBase)Frame.GetController<DeleteObjectsViewController>().DeleteAction).Active.RemoveItem(Reason);
+            Frame.GetController<DeleteObjectsViewController>().DeleteAction.Active.RemoveItem(Reason);
 
             // save and new
-            ((ActionBase)Frame.GetController<ModificationsController>().SaveAndNewAction).Active.RemoveItem(Reason);
+            Frame.GetController<ModificationsController>().SaveAndNewAction.Active.RemoveItem(Reason);
 
             // save
-            ((ActionBase)Frame.GetController<ModificationsController>().SaveAction).Active.RemoveItem(Reason);
+            Frame.GetController<ModificationsController>().SaveAction.Active.RemoveItem(Reason);
 
             // save and close
-            ((ActionBase)Frame.GetController<ModificationsController>().SaveAndCloseAction).Active.RemoveItem(Reason);
+            Frame.GetController<ModificationsController>().SaveAndCloseAction.Active.RemoveItem(Reason);
 
             // refresh
-            ((ActionBase)Frame.GetController<RefreshController>().RefreshAction).Active.RemoveItem(Reason);
+            Frame.GetController<RefreshController>().RefreshAction.Active.RemoveItem(Reason);
 
             // next
-            ((ActionBase)Frame.GetController<RecordsNavigationController>().NextObjectAction).Active.RemoveItem(Reason);
+            Frame.GetController<RecordsNavigationController>().NextObjectAction.Active.RemoveItem(Reason);
 
             // previous
-            ((ActionBase)Frame.GetController<RecordsNavigationController>().PreviousObjectAction).Active.RemoveItem(Reason);
+            Frame.GetController<RecordsNavigationController>().PreviousObjectAction.Active.RemoveItem(Reason);
         }
 
         protected override void Dispose(bool disposing)
