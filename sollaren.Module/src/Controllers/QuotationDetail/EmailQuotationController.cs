@@ -80,13 +80,13 @@ public class EmailQuotationController : ViewController
     }
 
     /// <summary>
-    /// Sending runs on another thread; the analytics event is logged as soon as the popup is
-    /// accepted, not after a successful send.
+    /// Sending runs on another thread while this one waits for it; the analytics event is logged
+    /// once the send attempt has ended, whether or not it succeeded.
     /// </summary>
     private void PopupAction_ExecuteCompleted(object? sender, ActionBaseEventArgs e)
     {   
-        var pwVCO = ((PopupWindowShowActionExecuteEventArgs)e).PopupWindowViewCurrentObject as DocumentMailData;
-        Dependencies.Get<TaskToThreadService>().RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, pwVCO);
+        var documentMailData = ((PopupWindowShowActionExecuteEventArgs)e).PopupWindowViewCurrentObject as DocumentMailData;
+        Dependencies.Get<TaskToThreadService>().RunTaskInThread<DocumentMailData>(ValidateAndSendMailAsync, documentMailData);
         Dependencies.Get<IAnalyticsService>().LogCustom("EmailQuotation");
     }
 

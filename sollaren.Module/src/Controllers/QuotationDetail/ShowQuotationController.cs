@@ -16,7 +16,7 @@ namespace sollaren.Module.Controllers.QuotationDetail
             InitializeComponent();
             TargetViewType = ViewType.DetailView;
             TargetObjectType = typeof(Quotation);
-            ShowInvoiceAction();
+            ShowQuotationAction();
         }
 
         protected override void OnActivated()
@@ -34,7 +34,7 @@ namespace sollaren.Module.Controllers.QuotationDetail
             base.OnDeactivated();
         }
 
-        private void ShowInvoiceAction()
+        private void ShowQuotationAction()
         {
             SimpleAction action = new SimpleAction(this, "zzpfact_ShowQuotationAction", DevExpress.Persistent.Base.PredefinedCategory.PrintAndExport)
             {
@@ -81,8 +81,7 @@ namespace sollaren.Module.Controllers.QuotationDetail
             }
             else
             {
-                // The template's report is cast to IReportDataV2 for the report service.
-                service.ShowReport(Frame, (IReportDataV2)currentQuotation.QuotationTemplate.Report, currentQuotation.ID);
+                service.ShowReport(Frame, currentQuotation.QuotationTemplate.Report, currentQuotation.ID);
             }
 
             Dependencies.Get<IAnalyticsService>().LogCustom("ShowQuotationReport", null, null);
