@@ -15,8 +15,8 @@ public class DebugNavigationItemService
     /// </summary>
     public void ShowDebugNavigationItem(XafApplication application, bool visible)
     {
-        var m1 = (IModelApplicationNavigationItems)application.Model;
-        foreach (IModelNavigationItem i in m1.NavigationItems.AllItems)
+        var model = (IModelApplicationNavigationItems)application.Model;
+        foreach (IModelNavigationItem i in model.NavigationItems.AllItems)
             if (i.View?.Id == DebugNavigationItem)
             {
                 i.Visible = visible;

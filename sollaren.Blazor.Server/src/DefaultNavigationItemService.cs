@@ -10,13 +10,13 @@ public class DefaultNavigationItemService
 {
     public void SetDefaultNavigationItem(XafApplication application, string viewId)
     {
-        var m1 = (IModelApplicationNavigationItems)application.Model;
+        var model = (IModelApplicationNavigationItems)application.Model;
 
         // If no entry matches, the startup item stays unchanged.
-        foreach (IModelNavigationItem i in m1.NavigationItems.AllItems)
+        foreach (IModelNavigationItem i in model.NavigationItems.AllItems)
             if (i.View?.Id == viewId)
             {
-                m1.NavigationItems.StartupNavigationItem = i;
+                model.NavigationItems.StartupNavigationItem = i;
                 i.Visible = true;
                 break;
             }

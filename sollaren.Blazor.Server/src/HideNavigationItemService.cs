@@ -10,9 +10,9 @@ public class HideNavigationItemService
 {
     public void HideNavigationItems(XafApplication application)
     {
-        var m1 = (IModelApplicationNavigationItems)application.Model;
+        var model = (IModelApplicationNavigationItems)application.Model;
 
-        foreach (IModelNavigationItem i in m1.NavigationItems.AllItems)
+        foreach (IModelNavigationItem i in model.NavigationItems.AllItems)
             if (i.View != null)
             {
                 i.Visible = false;
@@ -24,9 +24,9 @@ public class HideNavigationItemService
     /// </summary>
     public void HideNavigationItem(XafApplication application, string viewId)
     {
-        var m1 = (IModelApplicationNavigationItems)application.Model;
+        var model = (IModelApplicationNavigationItems)application.Model;
 
-        foreach (IModelNavigationItem i in m1.NavigationItems.AllItems)
+        foreach (IModelNavigationItem i in model.NavigationItems.AllItems)
             if (i.View?.Id == viewId)
             {
                 i.Visible = false;
