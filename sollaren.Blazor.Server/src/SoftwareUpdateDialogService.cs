@@ -75,9 +75,7 @@ public class SoftwareUpdateDialogService
 
         _popupDialogService.ShowEditDetailDialog(config);
 
-        var result = await taskCompletionSource.Task;
-
-        return result;
+        return await taskCompletionSource.Task;
     }
 
     /// <summary>
@@ -92,9 +90,7 @@ public class SoftwareUpdateDialogService
     private bool IsUpdateAvailable(DownloadInfo downloadInfo)
     {
         var thisSoftwareVersion = GetThisSoftwareVersion();
-        var isUpdateAvailable = thisSoftwareVersion.StartsWith(downloadInfo.Version) == false;
-
-        return isUpdateAvailable;
+        return thisSoftwareVersion.StartsWith(downloadInfo.Version) == false;
     }
 
     private string GetThisSoftwareVersion()
@@ -104,7 +100,6 @@ public class SoftwareUpdateDialogService
 
     private async Task<DownloadInfo> GetOnlineSoftwareInfoAsync()
     {
-        DownloadInfo result = await _downloadsAndVersionsClient.GetCurrentVersionAsync(AppStaticConfiguration.DownloadAndVersionIdentifier);
-        return result;
+        return await _downloadsAndVersionsClient.GetCurrentVersionAsync(AppStaticConfiguration.DownloadAndVersionIdentifier);
     }
 }

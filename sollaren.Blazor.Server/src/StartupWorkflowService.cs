@@ -262,7 +262,6 @@ public class StartupWorkflowService
     private bool ShowDebugNavigationItem()
     {
         // The debug entry is shown only while a debugger is attached.
-        var result = System.Diagnostics.Debugger.IsAttached;
-        return result;
+        return System.Diagnostics.Debugger.IsAttached;
     }
 }
