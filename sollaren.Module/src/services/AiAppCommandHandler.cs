@@ -487,9 +487,7 @@ public class AiAppCommandHandler : IAiAppCommandHandler
 
     private IObjectSpace CreateObjectSpace<T>(XafApplication application)
     {
-        var os = application.CreateObjectSpace<T>();
-
-        return os;
+        return application.CreateObjectSpace<T>();
     }
 
     /// <summary>
@@ -497,9 +495,7 @@ public class AiAppCommandHandler : IAiAppCommandHandler
     /// </summary>
     private VatRate GetVatRate(IObjectSpace objectSpace, decimal? vatRate)
     {
-        var dxVatRate = _vatRateRepository.Find(objectSpace, vatRate ?? 0);
-
-        return dxVatRate;
+        return _vatRateRepository.Find(objectSpace, vatRate ?? 0);
     }
 
     /// <summary>
@@ -508,27 +504,22 @@ public class AiAppCommandHandler : IAiAppCommandHandler
     /// </summary>
     private Relation? FindRelation(IObjectSpace objectSpace, string name)
     {
-        var relation = _relationRepository.FuzzySearch(objectSpace, name);
-        return relation;
+        return _relationRepository.FuzzySearch(objectSpace, name);
     }
 
     private Country? FindCountry(IObjectSpace objectSpace, string name)
     {
-        var country = _countryRepository.FuzzySearch(objectSpace, name);
-        return country;
+        return _countryRepository.FuzzySearch(objectSpace, name);
     }
 
     private Project? FindProject(IObjectSpace objectSpace, string name)
     {
-        var oProject = _projectRepository.FuzzySearch(objectSpace, name);
-
-        return oProject;
+        return _projectRepository.FuzzySearch(objectSpace, name);
     }
 
     private Offering? FindOffering(IObjectSpace objectSpace, string name)
     {
-        var offering = _offeringRepository.FuzzySearch(objectSpace, name);
-        return offering;
+        return _offeringRepository.FuzzySearch(objectSpace, name);
     }
 
     /// <summary>

@@ -35,9 +35,7 @@ public class AiClient : IAiClient
         {
             var jsonData = await response.Content.ReadAsStringAsync();
             // A body of "null" deserializes to a null result rather than throwing.
-            var aiExpenseFileResult = JsonConvert.DeserializeObject<AiExpenseFileResult>(jsonData);
-
-            return aiExpenseFileResult;
+            return JsonConvert.DeserializeObject<AiExpenseFileResult>(jsonData);
         }
 
         // Any status that is not a success status is logged and raised as a plain Exception, so
@@ -67,9 +65,7 @@ public class AiClient : IAiClient
         if (response.IsSuccessStatusCode)
         {
             var jsonData = await response.Content.ReadAsStringAsync();
-            var aiUserCommandResult = JsonConvert.DeserializeObject<AiUserCommandResult>(jsonData);
-
-            return aiUserCommandResult;
+            return JsonConvert.DeserializeObject<AiUserCommandResult>(jsonData);
         }
 
         _logger.LogError($"Request failed with status code {response.StatusCode}");

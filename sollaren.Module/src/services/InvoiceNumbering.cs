@@ -81,8 +81,7 @@ namespace sollaren.Module.services
                 return null;
             // The list is materialized before sorting, so the ordering by InvoiceNumberLong runs
             // in memory.
-            var last = ObjectSpace.GetObjects<Invoice>().Where(x => !x.IsDraft && x.ID != currentInvoice.ID).ToList().OrderByDescending(x => x.InvoiceNumberLong).FirstOrDefault();
-            return last;
+            return ObjectSpace.GetObjects<Invoice>().Where(x => !x.IsDraft && x.ID != currentInvoice.ID).ToList().OrderByDescending(x => x.InvoiceNumberLong).FirstOrDefault();
         }
 
         /// <summary>
