@@ -22,16 +22,16 @@ namespace sollaren.Module.services
 
             // Only names scoring above 80 qualify, and all countries are loaded and scored in
             // memory.
-            var relation = objectSpace.GetObjects<Country>().Where((x) => _fuzzySearchService.GetRatio(x.Name, text) > 80).OrderByDescending(x => _fuzzySearchService.GetRatio(x.Name, text)).FirstOrDefault();
+            var country = objectSpace.GetObjects<Country>().Where((x) => _fuzzySearchService.GetRatio(x.Name, text) > 80).OrderByDescending(x => _fuzzySearchService.GetRatio(x.Name, text)).FirstOrDefault();
 
-            if (relation == null)
+            if (country == null)
             {
                 // return Netherlands when not found
-                relation = objectSpace.GetObjects<Country>().FirstOrDefault(x => x.Code == "NL");
+                country = objectSpace.GetObjects<Country>().FirstOrDefault(x => x.Code == "NL");
 
             }
 
-            return relation;
+            return country;
         }
 
     }

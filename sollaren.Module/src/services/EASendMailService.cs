@@ -164,9 +164,9 @@ namespace sollaren.Module.services
         private AddressCollection ConvertMailAdresses(List<MailAddress> sourceMailAddresses)
         {
             var destAddresses = new AddressCollection();
-            foreach (var sourceMailAdresses in sourceMailAddresses)
+            foreach (var sourceMailAddress in sourceMailAddresses)
             {
-                destAddresses.Add(ConvertMailAddress(sourceMailAdresses));
+                destAddresses.Add(ConvertMailAddress(sourceMailAddress));
             }
             return destAddresses;
         }
