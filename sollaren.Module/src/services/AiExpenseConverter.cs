@@ -28,8 +28,8 @@ public class AiExpenseConverter(ICountryRepository countryRepository, IVatRateRe
             var expense = objectSpace.CreateObject<Expense>();
             results.Add(expense);
             expense.VatRate = vatRate;
-            // Sum over nullable decimals skips nulls, so a group of only null amounts yields null,
-            // which later becomes 0.
+            // Sum over nullable decimals skips nulls and never returns null, so a group of only null
+            // amounts yields 0.
             var exclVat = vatLineGroup.Sum(x => x.AmountExcludingVat);
             var inclVat = vatLineGroup.Sum(x => x.AmountIncludingVat);
 

@@ -136,10 +136,10 @@ public class ExcelExportService : IExcelExportService
                 WriteHeaderYear(worksheet, rowIndex, invoice.InvoiceDate.Year);
                 rowIndex++;
                 currentYearIndex = invoice.InvoiceDate.Year;
-                // A new year resets month and quarter to -1 so the first record of the year always
-                // opens a new quarter and month, even when the month number equals the last one
-                // seen (December to January is not the only case: a period spanning a gap of
-                // exactly twelve months would otherwise match).
+                // The first record of a year always opens a new quarter and month, since those
+                // flags above include the year change, even when the month number equals the last
+                // one seen. The -1 values set here are replaced in the quarter and month blocks
+                // below.
                 currentMonthIndex = -1;
                 currentQuarterIndex = -1;
                 yearPeriodStart = new DateTime(invoice.InvoiceDate.Year, 1, 1);
@@ -148,8 +148,9 @@ public class ExcelExportService : IExcelExportService
             if (firstInvoiceOfNewQuarter)
             {
                 currentQuarterIndex = (invoice.InvoiceDate.Month - 1) / 3;
-                // Resetting the month forces a month header after every quarter header, so each
-                // quarter starts with its own column header row.
+                // The month flag above includes the quarter change, so every quarter header is
+                // followed by a month header and each quarter starts with its own column header
+                // row.
                 currentMonthIndex = -1;
                 quarterPeriodStart = new DateTime(invoice.InvoiceDate.Year, currentQuarterIndex * 3 + 1, 1);
                 SetGrayHeader(worksheet, rowIndex, 0, colCount, true, $"Kwartaal {currentQuarterIndex + 1}");

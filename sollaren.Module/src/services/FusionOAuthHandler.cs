@@ -61,7 +61,7 @@ public class FusionOAuthHandler : IOAuthHandler
     {
         try
         {
-            // siletly try with access token first
+            // silently try a refresh with the stored refresh token first
             await AssertAccessAsync(true);
         }
         catch (OAuthAuthenticationFailedException)

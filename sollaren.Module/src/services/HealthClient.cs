@@ -21,8 +21,8 @@ public class HealthClient : IHealthClient
                 RequestUri = new Uri(AppStaticConfiguration.WebApiEndPoint + "/api/health/isalive"),
             };
 
-            // Any exception counts as not alive, and any reply, even an error status, counts as
-            // alive, because the status code is never checked.
+            // Any exception counts as not alive. The handler throws for an error status, so only a
+            // successful reply counts as alive; the body is read but not used.
             using var response = await _oAuthHandler.ExecuteHttpRequestAsync(request, false, true);
 
             var jsonData = await response.Content.ReadAsStringAsync();

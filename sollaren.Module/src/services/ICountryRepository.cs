@@ -5,7 +5,8 @@ namespace sollaren.Module.services;
 
 public interface ICountryRepository {
     /// <summary>
-    /// Returns null when no country matches the text closely enough.
+    /// Returns null for empty text; when no country matches the text closely enough, the
+    /// Netherlands is returned.
     /// </summary>
     Country? FuzzySearch(IObjectSpace objectSpace, string text);
 }
