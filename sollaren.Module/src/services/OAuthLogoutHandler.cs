@@ -34,7 +34,7 @@ public class OAuthLogoutHandler
             
             ShowBrowserLogoutWindow();
 
-            result = await WaitForLoginRegisterFinishedAsync(AppStaticConfiguration.LogoutTimeout);
+            result = await WaitForLogoutFinishedAsync(AppStaticConfiguration.LogoutTimeout);
         }
         finally
         {
@@ -48,7 +48,7 @@ public class OAuthLogoutHandler
         return result;
     }
 
-    private async Task<OAuthRedirectResponse> WaitForLoginRegisterFinishedAsync(TimeSpan timeout)
+    private async Task<OAuthRedirectResponse> WaitForLogoutFinishedAsync(TimeSpan timeout)
     {
         // Create a task that completes after the desired timeout
         var timeoutTask = Task.Delay(timeout);

@@ -23,15 +23,15 @@ public class PopupDialogService<T> where T : IXafEntityObject
         }
 
         IObjectSpace popupOs = config.Application.CreateObjectSpace<T>();
-        var payDetailView = config.Application.CreateDetailView(popupOs, popupOs.GetObject(config.Entity));
-        payDetailView.ViewEditMode = DevExpress.ExpressApp.Editors.ViewEditMode.Edit;
+        var detailView = config.Application.CreateDetailView(popupOs, popupOs.GetObject(config.Entity));
+        detailView.ViewEditMode = DevExpress.ExpressApp.Editors.ViewEditMode.Edit;
 
         var clickDelegates = new ClickDelegates(config.OkAction, config.CancelAction, config.CloseAction);
 
         // Closed also fires after OK or Cancel, so ClickDelegates suppresses the close action in
         // those cases.
-        payDetailView.Closed += (sender, args) => clickDelegates.CloseActionHandler();
-        config.Application.ShowViewStrategy.ShowViewInPopupWindow(payDetailView, clickDelegates.OkActionHandler, clickDelegates.CancelActionHandler, config.OkCaption, config.CancelCaption);
+        detailView.Closed += (sender, args) => clickDelegates.CloseActionHandler();
+        config.Application.ShowViewStrategy.ShowViewInPopupWindow(detailView, clickDelegates.OkActionHandler, clickDelegates.CancelActionHandler, config.OkCaption, config.CancelCaption);
 
     }
 

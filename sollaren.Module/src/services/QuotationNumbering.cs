@@ -27,8 +27,8 @@ namespace sollaren.Module.services
         {
             // Drafts and the quotation being numbered are excluded. The last one created counts as
             // the latest.
-            var invoices = ObjectSpace.GetObjects<Quotation>().Where(x => !x.IsDraft && x.ID != quotation.ID).OrderByDescending(x => x.Created);
-            return invoices.FirstOrDefault()?.QuotationNumber;
+            var quotations = ObjectSpace.GetObjects<Quotation>().Where(x => !x.IsDraft && x.ID != quotation.ID).OrderByDescending(x => x.Created);
+            return quotations.FirstOrDefault()?.QuotationNumber;
         }
 
         private string GetNewNumber(string? currentNumber)

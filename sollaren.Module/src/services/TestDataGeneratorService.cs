@@ -289,9 +289,9 @@ public class TestDataGeneratorService
     {
         // The list mixes salutations and initials, so contact names look like "Dhr de Vries" or
         // "K. Bakker".
-        var address = new[] { "Dhr", "Mevr", "Jan", "K.", "C.", "D.", "O.", "L.", "H.", "R.", "Z.", "U.W." };
+        var namePrefixes = new[] { "Dhr", "Mevr", "Jan", "K.", "C.", "D.", "O.", "L.", "H.", "R.", "Z.", "U.W." };
 
-        return SelectRandom(r, address) + " " + GetRandomLastName(r);
+        return SelectRandom(r, namePrefixes) + " " + GetRandomLastName(r);
     }
 
     private string CreateRandomEmail(Random r, string name)

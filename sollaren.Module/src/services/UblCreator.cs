@@ -68,7 +68,7 @@ namespace sollaren.Module.services
             };
 
             var serializer = new XmlSerializer(typeof(UblSharp.InvoiceType));
-            var settings1 = new XmlWriterSettings
+            var writerSettings = new XmlWriterSettings
             {
                 Indent = true,
                 Encoding = Encoding.UTF8,
@@ -82,7 +82,7 @@ namespace sollaren.Module.services
             namespaces.Add("cac", "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2");
 
             using StringWriter sw = new();
-            using var writer = XmlWriter.Create(sw, settings1);
+            using var writer = XmlWriter.Create(sw, writerSettings);
             // The writer is disposed only after sw.ToString(), so the writer is flushed here by
             // the serializer. If anything is added after this step, flush the writer before
             // reading sw.

@@ -26,15 +26,15 @@ public class VatTotalsCalculator
             {
                 // T needs a public parameterless constructor, otherwise CreateInstance throws at
                 // run time.
-                T temp = (T) Activator.CreateInstance(typeof(T));
-                temp.VatRate = group.Key;
+                T vatTotalRow = (T) Activator.CreateInstance(typeof(T));
+                vatTotalRow.VatRate = group.Key;
                 // Name and percentage come from the first row of the group and assume every row of
                 // that rate carries the same values.
-                temp.VatName = group.FirstOrDefault().VatRateName;
-                temp.Percentage = group.FirstOrDefault().VatRateValue;
-                temp.VatTotal = group.Sum(row => row.VatTotal);
-                temp.AmountExVat = group.Sum(row => row.PriceTotalExcludingVat);
-                return temp;
+                vatTotalRow.VatName = group.FirstOrDefault().VatRateName;
+                vatTotalRow.Percentage = group.FirstOrDefault().VatRateValue;
+                vatTotalRow.VatTotal = group.Sum(row => row.VatTotal);
+                vatTotalRow.AmountExVat = group.Sum(row => row.PriceTotalExcludingVat);
+                return vatTotalRow;
             }).ToList());
     }
 }
