@@ -44,8 +44,7 @@ public class OAuthAccessTokenHandler
             var responseBody = await response.Content.ReadAsStringAsync();
 
             // Deserialize the response directly to OAuthTokenResult
-            var oAuthTokenResult = JsonConvert.DeserializeObject<OAuthTokenResult>(responseBody);
-            return oAuthTokenResult;
+            return JsonConvert.DeserializeObject<OAuthTokenResult>(responseBody);
         }
     }
 

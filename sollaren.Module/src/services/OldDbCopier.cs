@@ -226,8 +226,7 @@ public class OldDbCopier
     private IEnumerable<ZZPFacturerenBL.Models.Invoice> GetInvoices(ILiteDatabaseService liteDatabaseService)
     {
         var oldRepository = new InvoiceRepository(liteDatabaseService);
-        var oldInvoices = oldRepository.GetAll();
-        return oldInvoices;
+        return oldRepository.GetAll();
     }
         
     private List<Invoice> ConvertToInvoices(IObjectSpace objectSpace, IEnumerable<ZZPFacturerenBL.Models.Invoice> sourceList,
@@ -340,8 +339,7 @@ public class OldDbCopier
     private IEnumerable<ProductService> GetProducts(ILiteDatabaseService liteDatabaseService)
     {
         var oldRepository = new ProductServiceRepository(liteDatabaseService);
-        var oldOfferings = oldRepository.GetAll();
-        return oldOfferings;
+        return oldRepository.GetAll();
     }
 
     private List<Offering> ConvertToOfferings(IObjectSpace objectSpace, IEnumerable<ZZPFacturerenBL.Models.ProductService> sourceList,
@@ -408,8 +406,7 @@ public class OldDbCopier
     private IEnumerable<BankAccount> GetBankAccounts(ILiteDatabaseService liteDatabaseService)
     {
         var oldRepository = new BankAccountRepository(liteDatabaseService);
-        var oldBankAccounts = oldRepository.GetAll();
-        return oldBankAccounts;
+        return oldRepository.GetAll();
     }
         
     private List<Account> ConvertToAccounts(IObjectSpace objectSpace, IEnumerable<BankAccount> sourceList)
@@ -466,14 +463,12 @@ public class OldDbCopier
     private IEnumerable<VatType> GetVatTypes()
     {
         var oldVatTypeRepository = new VatTypeRepository();
-        var oldVatTypes = oldVatTypeRepository.GetAll();
-        return oldVatTypes;
+        return oldVatTypeRepository.GetAll();
     }
 
     private List<VatRate> GetExistingVatRates(IObjectSpace objectSpace)
     {
-        var existingVatRates = objectSpace.GetObjects<VatRate>().ToList();
-        return existingVatRates;
+        return objectSpace.GetObjects<VatRate>().ToList();
     }
 
     private List<VatRate> ConvertToVatRates(IObjectSpace objectSpace, IEnumerable<VatType> sourceList)
@@ -511,8 +506,7 @@ public class OldDbCopier
     private IEnumerable<Customer> GetCustomers(ILiteDatabaseService liteDatabaseService)
     {
         var oldRepository = new CustomerRepository(liteDatabaseService);
-        var oldCustomers = oldRepository.GetAll();
-        return oldCustomers;
+        return oldRepository.GetAll();
     }
         
     private List<Relation> ConvertToRelations(IObjectSpace objectSpace, IEnumerable<Customer> sourceList)

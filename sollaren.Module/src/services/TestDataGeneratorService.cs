@@ -450,8 +450,7 @@ public class TestDataGeneratorService
         };
 
 
-        var result = SelectRandom(r, productNames);
-        return result;
+        return SelectRandom(r, productNames);
     }
 
     private string GetRandomLastName(Random r)
@@ -593,7 +592,6 @@ public class TestDataGeneratorService
             "Verduijn", "Kunst", "van Buren", "Spee", "Boots", "Wouda", "Beelen", "Giesen", "van der Kooi", "Koetsier", "Marsman",
         };
 
-        var result = SelectRandom(r, lastNames);
-        return result;
+        return SelectRandom(r, lastNames);
     }
 }
