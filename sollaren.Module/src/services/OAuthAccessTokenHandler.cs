@@ -90,7 +90,7 @@ public class OAuthAccessTokenHandler
         var oAuthTokenResult = JsonConvert.DeserializeObject<OAuthTokenResult>(responseContent);
 
         // Without a refresh token the stored secrets would count as absent on the next access
-        // check. Failing here stops that from forcing the user through login again.
+        // check, so such a result is rejected here, before anything is stored.
         if (string.IsNullOrEmpty(oAuthTokenResult.RefreshToken))
         {
             throw new Exception("RefreshToken expected too");

@@ -4,7 +4,8 @@ using System;
 namespace sollaren.Module.services
 {
     /// <summary>
-    /// Transport abstraction. Callers get failures back in the result and should check Success.
+    /// Transport abstraction. Send failures come back in the result, so callers should check
+    /// Success; a missing sender or recipient address or name throws ArgumentException.
     /// </summary>
     public interface ISendMailService
     {

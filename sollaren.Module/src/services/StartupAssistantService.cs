@@ -231,8 +231,8 @@ namespace sollaren.Module.services
 
 		private StartupAssistantStep GetCurrentStepFromConfig()
 		{
-			// 20 is the value used when nothing is saved yet; its matching enum member is not
-			// shown here, and an unmatched value makes the switches throw.
+			// 20 (Step1AddCompanyInfo) is the value used when nothing is saved yet; a stored value
+			// that matches no enum member makes the switches throw.
 			return (StartupAssistantStep)_userConfigService.LoadInt(UserConfigKey.StartupAssistantStep, 20);
 		}
 

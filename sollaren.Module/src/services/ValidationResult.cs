@@ -15,7 +15,7 @@ public class ValidationResult
     }
 
     /// <summary>
-    /// The callers shown here always pass -1 as the failure code.
+    /// Callers pass a negative failure code, such as -1 from SettingsValidator.
     /// </summary>
     public static ValidationResult Fail(int resultCode, string message)
     {

@@ -9,9 +9,9 @@ namespace sollaren.Module.services;
 public class VatTotalsCalculator
 {
     /// <summary>
-    /// Gets the given VAT rows
+    /// Calculates the VAT totals of the given rows, one per VAT rate
     /// </summary>
-    /// <typeparam name="T">Type of row list, for example Quotation for QuotationVatRows</typeparam>
+    /// <typeparam name="T">Type of VAT total row, for example QuotationVatTotalRow</typeparam>
     /// <param name="rows">The rows of the quotation or invoice</param>
     /// <returns>A list of vat totals per vat rate</returns>
     public IList<T> Calculate<T>(List<InvoiceQuotationRowBase> rows) where T : VatTotalRow
