@@ -231,9 +231,9 @@ namespace sollaren.Module.services
 
 		private StartupAssistantStep GetCurrentStepFromConfig()
 		{
-			// 20 (Step1AddCompanyInfo) is the value used when nothing is saved yet; a stored value
-			// that matches no enum member makes the switches throw.
-			return (StartupAssistantStep)_userConfigService.LoadInt(UserConfigKey.StartupAssistantStep, 20);
+			// Step1AddCompanyInfo is the value used when nothing is saved yet; a stored value that
+			// matches no enum member makes the switches throw.
+			return (StartupAssistantStep)_userConfigService.LoadInt(UserConfigKey.StartupAssistantStep, (int)StartupAssistantStep.Step1AddCompanyInfo);
 		}
 
 		/// <summary>
