@@ -44,8 +44,7 @@ public class OAuthAccessTokenHandler
             var responseBody = await response.Content.ReadAsStringAsync();
 
             // Deserialize the response directly to OAuthTokenResult
-            var oAuthTokenResult = JsonConvert.DeserializeObject<OAuthTokenResult>(responseBody);
-            return oAuthTokenResult;
+            return JsonConvert.DeserializeObject<OAuthTokenResult>(responseBody);
         }
     }
 
@@ -91,7 +90,7 @@ public class OAuthAccessTokenHandler
         var oAuthTokenResult = JsonConvert.DeserializeObject<OAuthTokenResult>(responseContent);
 
         // Without a refresh token the stored secrets would count as absent on the next access
-        // check. Failing here stops that from forcing the user through login again.
+        // check, so such a result is rejected here, before anything is stored.
         if (string.IsNullOrEmpty(oAuthTokenResult.RefreshToken))
         {
             throw new Exception("RefreshToken expected too");

@@ -289,9 +289,9 @@ public class TestDataGeneratorService
     {
         // The list mixes salutations and initials, so contact names look like "Dhr de Vries" or
         // "K. Bakker".
-        var address = new[] { "Dhr", "Mevr", "Jan", "K.", "C.", "D.", "O.", "L.", "H.", "R.", "Z.", "U.W." };
+        var namePrefixes = new[] { "Dhr", "Mevr", "Jan", "K.", "C.", "D.", "O.", "L.", "H.", "R.", "Z.", "U.W." };
 
-        return SelectRandom(r, address) + " " + GetRandomLastName(r);
+        return SelectRandom(r, namePrefixes) + " " + GetRandomLastName(r);
     }
 
     private string CreateRandomEmail(Random r, string name)
@@ -450,8 +450,7 @@ public class TestDataGeneratorService
         };
 
 
-        var result = SelectRandom(r, productNames);
-        return result;
+        return SelectRandom(r, productNames);
     }
 
     private string GetRandomLastName(Random r)
@@ -593,7 +592,6 @@ public class TestDataGeneratorService
             "Verduijn", "Kunst", "van Buren", "Spee", "Boots", "Wouda", "Beelen", "Giesen", "van der Kooi", "Koetsier", "Marsman",
         };
 
-        var result = SelectRandom(r, lastNames);
-        return result;
+        return SelectRandom(r, lastNames);
     }
 }
