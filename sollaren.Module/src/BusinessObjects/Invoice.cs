@@ -339,9 +339,7 @@ namespace sollaren.Module.BusinessObjects
 
             TextReplacementData data = new TextReplacementData();
             Dependencies.Get<IInvoiceTextReplacementConverter>().Convert(this, data, isReminder);
-            string result = Dependencies.Get<ITextReplacerService>().Replace(textWithPlaceHolders, data);
-
-            return result;
+            return Dependencies.Get<ITextReplacerService>().Replace(textWithPlaceHolders, data);
         }
 
         protected override void OnDraftChanged(bool isDraft)

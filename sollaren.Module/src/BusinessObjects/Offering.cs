@@ -82,16 +82,14 @@ public class Offering : BaseObject
         const int normalTax = 1;
         // Without a rate both prices stay equal.
         if (vatRate == null) return priceExcludingVat;
-        var result = priceExcludingVat * (normalTax + vatRate?.Rate).GetValueOrDefault();
-        return result;
+        return priceExcludingVat * (normalTax + vatRate?.Rate).GetValueOrDefault();
     }
 
     private decimal CalcExcludingVat(decimal priceIncludingVat, VatRate vatRate)
     {
         const int normalTax = 1;
         if (vatRate == null) return priceIncludingVat;
-        var result = priceIncludingVat / (normalTax + vatRate?.Rate).GetValueOrDefault();
-        return result;
+        return priceIncludingVat / (normalTax + vatRate?.Rate).GetValueOrDefault();
     }
 
     private void UpdateFields(OfferingField fieldChangedByUser)

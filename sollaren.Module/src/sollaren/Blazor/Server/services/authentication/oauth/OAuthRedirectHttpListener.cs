@@ -126,8 +126,7 @@ public class OAuthRedirectHttpListener
         var response = context.Response;
         if (request.QueryString["code"] != null)
         {
-            var authCode = request.QueryString["code"];
-            return authCode;
+            return request.QueryString["code"];
         }
         throw new OAuthCodeResponseFailed("OAuth registration was cancelled");
     }
@@ -136,9 +135,8 @@ public class OAuthRedirectHttpListener
     {
         // The {{title}} and {{message}} placeholders in the embedded template are replaced with
         // plain string substitution.
-        var htmlPage = _resourceHandler.LoadTextFileResource("services.authentication.oauth.data.oauthResultMessage.html")
+        return _resourceHandler.LoadTextFileResource("services.authentication.oauth.data.oauthResultMessage.html")
             .Replace("{{title}}", title).Replace("{{message}}", message);
-        return htmlPage;
     }
 
     private void ShowHtmlPage(HttpListenerContext httpListenerContext, string html)
