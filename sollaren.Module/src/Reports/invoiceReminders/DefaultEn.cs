@@ -12,7 +12,7 @@ namespace sollaren.Module.Reports.invoiceReminders;
 
 /// <summary>
 /// Final reminder report bound to the Invoice collection data source. The Details band breaks the
-/// page after itself, so the invoice lines and VAT totals always start on a new page.
+/// page before itself unless at the top of a page, so each invoice starts on a new page.
 /// </summary>
 public class DefaultEn : XtraReport
 {

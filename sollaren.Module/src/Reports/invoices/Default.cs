@@ -10,7 +10,7 @@ namespace sollaren.Module.Reports.invoices {
         private IContainer components = null;
         /// <summary>
         /// Holds the logo, company block, customer address and document fields. It breaks the page
-        /// after itself, so the invoice lines start on a fresh page.
+        /// before itself unless at the top of a page, so each invoice starts on a new page.
         /// </summary>
         private DetailBand Details;
         private TopMarginBand TopMargin;

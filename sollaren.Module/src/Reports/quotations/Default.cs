@@ -24,7 +24,8 @@ namespace sollaren.Module.Reports.quotations
         XRControlStyle TekstKopGroen;
         private System.ComponentModel.IContainer components;
         /// <summary>
-        /// The header block breaks the page after itself, so item lines always start on a new page.
+        /// The header block breaks the page before itself unless at the top of a page, so each
+        /// quotation starts on a new page.
         /// </summary>
         private DevExpress.XtraReports.UI.DetailBand Details;
         private DevExpress.XtraReports.UI.TopMarginBand TopMargin;
