@@ -84,8 +84,9 @@ public class Updater : ModuleUpdater
             // row.
             settings.CompanyCountry = AppStaticConfiguration.GetDefaultCountry(ObjectSpace);
 
-            // Commits the continents, countries, VAT rates and company country. None of these
-            // steps commits on its own.
+            // Commits the VAT rates and the company country; no step commits these on its own.
+            // The continents and countries were already committed by AddSettingsPaymentTypes and
+            // AddDocumentTemplates, unless both returned early.
             ObjectSpace.CommitChanges();
         }
         catch(Exception ex)
