@@ -4,8 +4,8 @@ namespace sollaren.Module.services
     using System;
 
     /// <summary>
-    /// Sends through EASendMail. All addresses are validated up front, and each failure is returned
-    /// as a SendMailResult instead of being thrown.
+    /// Sends through EASendMail. All addresses are validated up front and a missing one throws
+    /// ArgumentException; a failure to send is returned as a SendMailResult instead of being thrown.
     /// </summary>
     public class EASendMailService : ISendMailService
     {
