@@ -46,6 +46,11 @@ public class AdministrationTests(AppFixture fixture)
         Assert.Contains("Eigen Zaak", first.FinalMailBody);
         second.IsDraft = true;
         Assert.Equal("", second.InvoiceNumber);
+
+        first.PaymentInDays = 45;
+        var copy = objectSpace.CreateObject<Invoice>();
+        first.Clone(copy);
+        Assert.Equal(45, copy.PaymentInDays);
     }
 
     [Fact]
