@@ -156,6 +156,13 @@ public class AdministrationTests(AppFixture fixture)
 
         Assert.Contains(NewObjectSpace().GetObjects<Offering>(), copy => copy.Name == "Fotoshoot Kopie");
         Assert.Equal(count + 1, NewObjectSpace().GetObjectsCount(typeof(InvoiceTemplate)));
+
+        using var objectSpace = NewObjectSpace();
+        var quotation = objectSpace.CreateObject<Quotation>();
+        quotation.ValidityInDays = 45;
+        var quotationCopy = objectSpace.CreateObject<Quotation>();
+        quotation.Clone(quotationCopy);
+        Assert.Equal(45, quotationCopy.ValidityInDays);
     }
 
     [Fact]

@@ -166,9 +166,9 @@ public class Quotation : InvoiceQuotationBase, common.ISendableDocument
         base.Clone(dest);
         dest.QuotationNumber = QuotationNumber;
         dest.QuotationDate = QuotationDate;
-        dest.ValidityInDays = ValidityInDays;
         dest.IsAccepted = false;
         dest.QuotationTemplate = QuotationTemplate;
+        dest.ValidityInDays = ValidityInDays;
         foreach (var file in Files)
         {
             // Files and rows are new objects in the same object space, each pointing at dest
