@@ -27,6 +27,9 @@ public class InvoiceTotalsTests(AppFixture fixture)
         Assert.Same(invoice, payment.Invoice);
         Assert.Equal(200m, invoice.TotalAmountDue);
         Assert.False(invoice.IsPaid);
+
+        invoice.IsPaid = true;
+        Assert.Equal((true, 0m), (invoice.IsPaid, invoice.TotalAmountDue));
     }
 
     private static void AddRow(DevExpress.ExpressApp.IObjectSpace objectSpace, Invoice invoice, decimal quantity, decimal price, VatRate vatRate)

@@ -152,7 +152,7 @@ namespace sollaren.Module.BusinessObjects
 
         /// <summary>
         /// Adds one payment row for the remaining due amount unless the invoice already has payment
-        /// rows and is partly or fully covered.
+        /// rows and is fully covered.
         /// </summary>
         private void SetPaid()
         {
@@ -162,9 +162,8 @@ namespace sollaren.Module.BusinessObjects
                 return;
             }
 
-            // With total 100 and 40 already paid, due is 60, which is below 100, so no row is
-            // added.
-            if (TotalAmountDue < PriceTotalIncludingVat && ContainsPaymentRows())
+            // With total 100 and 40 already paid, due is 60, so a row of 60 is added.
+            if (TotalAmountDue <= 0M && ContainsPaymentRows())
             {
                 // Already paid
                 return;
