@@ -46,6 +46,9 @@ public class ExportTests(AppFixture fixture)
 
         invoice.IsDraft = true;
         Assert.Contains("<cbc:ID>CONCEPT</cbc:ID>", application.ServiceProvider.GetRequiredService<IUblCreator>().Create(invoice, settings));
+
+        Ui.AnsweringSaveDialog(Path.Combine(file, "x.ubl"), () => Ui.Action<SimpleAction>(Ui.Show(application, application.CreateDetailView(objectSpace, invoice)), "zzpfact_DownloadUblAction").DoExecute());
+        Assert.StartsWith("Er is iets misgegaan", application.ShowViewStrategy.Messages.Last().Message);
     }
 
     [Fact]

@@ -58,24 +58,31 @@ public class DownloadUblController : ViewController
 
     /// <summary>
     /// async void because it is an event handler; an exception thrown after an await is not
-    /// returned to the action.
+    /// returned to the action, so a failure is shown here as an error.
     /// </summary>
     private async void DownloadUblAction_Execute(object sender, SimpleActionExecuteEventArgs e)
     {
-        var currentInvoice = (Invoice)e.CurrentObject;
-        // The document is built before choosing the output, so both the desktop and browser paths
-        // save the same content.
-        var data = CreateUbl(currentInvoice);
+        try
+        {
+            var currentInvoice = (Invoice)e.CurrentObject;
+            // The document is built before choosing the output, so both the desktop and browser
+            // paths save the same content.
+            var data = CreateUbl(currentInvoice);
 
-        // On the desktop the user picks a path; in the browser the file is handed over as a
-        // download.
-        if (HybridSupport.IsElectronActive)
-        {
-            await SaveWithFileDialogAsync(data);
+            // On the desktop the user picks a path; in the browser the file is handed over as a
+            // download.
+            if (HybridSupport.IsElectronActive)
+            {
+                await SaveWithFileDialogAsync(data);
+            }
+            else
+            {
+                await SaveAsDownloadAsync(currentInvoice, data);
+            }
         }
-        else
+        catch (Exception ex)
         {
-            await SaveAsDownloadAsync(currentInvoice, data);
+            Dependencies.Get<INotificationService>().ShowException(Application, ex);
         }
     }
 
