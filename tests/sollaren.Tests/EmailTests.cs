@@ -52,6 +52,12 @@ public class EmailTests(AppFixture fixture)
         Assert.StartsWith("De e-mailinstellingen zijn niet juist ingesteld.", fixture.Application.ShowViewStrategy.Messages.Last().Message);
     }
 
+    [Fact]
+    public async Task An_attachment_without_a_file_fails_the_send_action_instead_of_passing_silently()
+    {
+        await Assert.ThrowsAnyAsync<Exception>(() => Email<Invoice>("zzpfact_EmailInvoiceAction", mail => mail.Files.Add(new DocumentMailFile())));
+    }
+
     private static void AssertMail(MimeMessage message, string subject, params string[] attachments)
     {
         Assert.Equal(subject.Trim(), message.Subject);

@@ -4,12 +4,12 @@ public class TaskToThreadService
 {
     /// <summary>
     /// Blocks the calling thread until the async function finishes, polling every 250 ms.
-    /// Exceptions from the function are not passed back to the caller.
+    /// An exception from the function is thrown again to the caller.
     /// </summary>
     public void RunTaskInThread<TP1>(Func<TP1,Task> asyncFuncton, TP1 parameter1)
     {
         bool isDone = false;
-        Task.Run(async () =>
+        var task = Task.Run(async () =>
         {
             try
             {
@@ -26,6 +26,8 @@ public class TaskToThreadService
         {
             Thread.Sleep(250); // Check every 250ms
         }
+
+        task.GetAwaiter().GetResult();
     }
 
 }
