@@ -979,7 +979,7 @@ namespace sollaren.Module.Reports.invoiceReminders
             // 
             this.totaalIncl.Dpi = 254F;
             this.totaalIncl.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[PriceTotalExcludingVat]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "Sum([PriceTotalExcludingVat])\n")});
             this.totaalIncl.LocationFloat = new DevExpress.Utils.PointFloat(1589.874F, 25.39989F);
             this.totaalIncl.Name = "totaalIncl";
             this.totaalIncl.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 5, 0, 0, 254F);
